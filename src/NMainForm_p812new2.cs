@@ -1,0 +1,988 @@
+namespace TALBETO
+{
+    using MetroFramework.Controls;
+    using MetroFramework.Forms;
+    using System;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.DirectoryServices;
+    using System.Globalization;
+    using System.IO;
+    using System.IO.Ports;
+    using System.Runtime.CompilerServices;
+    using System.Threading;
+    using System.Windows.Forms;
+
+    public partial class NMainForm_p812new2 : MetroForm
+    {
+        private void memberFormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (MessageBox.Show("是否關閉程式?", "GALMERIA", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+            {
+                e.Cancel = true;
+            }
+            else
+            {
+                string str = "";
+                // Any field that differs from its empty or default state marks the form as dirty.
+                // The first match is enough, so the rest of the chain is skipped. Add new fields
+                // to this chain or they will not trigger the save prompt.
+                if (this.metroTextBox5.Text != "")
+                {
+                    str = "1";
+                }
+                else if (this.metroTextBox1.Text != "")
+                {
+                    str = "1";
+                }
+                else if (this.cmbrelay.SelectedIndex != 0)
+                {
+                    str = "1";
+                }
+                else if (this.Keybtn.SelectedIndex != 0)
+                {
+                    str = "1";
+                }
+                else if (this.comboBox1.SelectedIndex != 0)
+                {
+                    str = "1";
+                }
+                else if (this.comboBox2.Text != "")
+                {
+                    str = "1";
+                }
+                else if (this.metroTextBox7.Text != "")
+                {
+                    str = "1";
+                }
+                else if (this.metroTextBox8.Text != "")
+                {
+                    str = "1";
+                }
+                else if (this.comboBox3.Text != "")
+                {
+                    str = "1";
+                }
+                else if (this.comboBox4.Text != "")
+                {
+                    str = "1";
+                }
+                else if (this.checkBox4.Checked)
+                {
+                    str = "1";
+                }
+                else if (this.metroTrackBar1.Value.ToString() != "0")
+                {
+                    str = "1";
+                }
+                else if (this.comboBox5.Text != "")
+                {
+                    str = "1";
+                }
+                else if (this.txtnote.Text != "")
+                {
+                    str = "1";
+                }
+                else if (this.checkBox1.Checked)
+                {
+                    str = "1";
+                }
+                // A defaultmetro of 0 is treated as 1 before getdata runs, so the data is always
+                // gathered for a valid index.
+                int defaultmetro = this.defaultmetro;
+                if (defaultmetro == 0)
+                {
+                    defaultmetro = 1;
+                }
+                if (str == "1")
+                {
+                    // Form values are gathered into the file buffer before the prompt, so
+                    // WriteFile saves the current values.
+                    this.getdata(defaultmetro);
+                    if (MessageBox.Show("是否儲存檔案?", "GALMERIA Panel Editor", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    {
+                        this.saveFileDialog1.FileName = this.FileName;
+                        if (this.saveFileDialog1.ShowDialog(this) == DialogResult.OK)
+                        {
+                            // The file is written only after the dialog returns OK. Cancelling
+                            // still lets the form close without saving.
+                            this.WriteFile(this.saveFileDialog1.FileName).ToString().ToUpper();
+                            this.savestatus = "1";
+                        }
+                    }
+                }
+            }
+        }
+
+        private void NMainForm_p812_Closing(object sender, CancelEventArgs e)
+        {
+            // Answering Yes cancels the close. Any other answer lets it go on.
+            if (MessageBox.Show("Do you want to save changes to your text?", "GALMERIA Panel Editor", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            {
+                e.Cancel = true;
+            }
+        }
+
+        private void download()
+        {
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            Process.Start("http://downloads.example/C-8821F-2.exe");
+            base.Close();
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            this.metroTextBox5.Focus();
+            base.OnShown(e);
+            // TopMost is cleared only after the form has first been shown and focus set, so it
+            // appears in front once and then behaves like a normal window.
+            base.TopMost = false;
+        }
+
+        private void dataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.Value != null)
+            {
+                // Only the displayed text is upper-cased. The cell's stored value keeps its
+                // original case.
+                e.Value = e.Value.ToString().ToUpper();
+                e.FormattingApplied = true;
+            }
+        }
+
+        private void dataGridView2_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.Value != null)
+            {
+                e.Value = e.Value.ToString().ToUpper();
+                e.FormattingApplied = true;
+            }
+        }
+
+        private void dataGridView3_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.Value != null)
+            {
+                e.Value = e.Value.ToString().ToUpper();
+                e.FormattingApplied = true;
+            }
+        }
+
+        private void RunSample02(object o)
+        {
+            string str = (string)o;
+            if (str == null)
+            {
+                str = (string)o;
+            }
+        }
+
+        public void import0(object ob)
+        {
+            this.error_stg = "";
+            this.burn = 0;
+            string str = (string)ob;
+            char[] separator = new char[] { ',' };
+            string[] strArray = str.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+            // Exactly two comma-separated fields are expected: port, then model.
+            string[] strArray2 = new string[2];
+            for (int index = 0; index < strArray.Length; index++)
+            {
+                strArray2[index] = strArray[index].ToString();
+            }
+            string a = strArray2[1].ToString();
+
+            try
+            {
+                // Opens the port at 0x4b00 = 19200 baud, 8 data bits, no parity, one stop bit. The
+                // same settings are used again for the block transfer below.
+                this.port = new SerialPort(strArray2[0], 0x4b00, Parity.None, 8, StopBits.One);
+                this.port.Open();
+                // Read request frame. Each space-separated hex pair becomes one byte of data, in
+                // order, so the token count sets how many bytes are parsed.
+                string str3 = "0A AA A0 17 0D FE 00 52 45 41 44 2D 45 40 FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF";
+                char[] chArray2 = new char[] { ' ' };
+                string[] strArray3 = str3.Split(chArray2, StringSplitOptions.RemoveEmptyEntries);
+                byte[] buffer = new byte[strArray3.Length];
+                string str4 = "";
+                for (int i = 0; i < strArray3.Length; i++)
+                {
+                    this.data[i] = byte.Parse(strArray3[i], NumberStyles.AllowHexSpecifier);
+                    str4 = str4 + strArray3[i].ToString() + "-";
+                }
+                // The whole data buffer is written, not just the parsed tokens. Any byte past the
+                // request keeps whatever an earlier frame left there.
+                this.port.Write(this.data, 0, this.data.Length);
+                // Gives the device 50 ms to start answering before the byte-by-byte reads begin.
+                Thread.Sleep(50);
+                string str5 = string.Empty;
+                for (int num4 = 0; num4 < this.data_receiver1.Length; num4++)
+                {
+                    try
+                    {
+                        this.data_receiver1[num4] = (byte)this.port.ReadByte();
+                        str5 = this.data_receiver1[num4].ToString();
+                    }
+                    catch (IOException)
+                    {
+                        this.port.Close();
+                        this.port.Dispose();
+                    }
+                }
+                // BitConverter gives "XX-XX-..." text, so every byte takes three characters except
+                // the last, which has no trailing dash.
+                this.receiveString = BitConverter.ToString(this.data_receiver1);
+                // A fixed six-byte header is put in front of the reply. All character offsets
+                // below count from this header, not from the first reply byte.
+                this.rparser = "0A-AA-A0-17-0D-F4-" + this.receiveString;
+                // Offset 0x54 = 84 characters = 84 / 3 = byte 28 of rparser, which is byte 22 of
+                // the reply. Length 0x8f = 143 = 48 bytes × 3 − 1, so the slice covers 48 bytes
+                // without a trailing dash.
+                int startIndex = 0x54;
+                int length = 0x8f;
+                string str6 = this.rparser.Substring(startIndex, length);
+                int num5 = this.rparser.Length;
+                // The 48-byte region is swapped for the layout bytes chosen in metroButton3_Click,
+                // which are also 48 bytes (143 characters). The total length therefore stays the
+                // same. string.Replace changes every occurrence of the slice, not just the one at
+                // offset 84, and the swap is case-sensitive. replacestr is lower case while the
+                // read-back is upper case.
+                this.rparser2 = this.rparser.Replace(str6, this.replacestr);
+                int num6 = this.rparser2.Length;
+                // Without a "3F" byte anywhere in the reply, only error_tag is set. The transfer
+                // still goes on.
+                bool flag = this.rparser.Contains("3F");
+                if (!flag)
+                {
+                    this.error_tag = "1";
+                }
+                bool flag2 = false;
+                // P112/P812 check their signature in the layout-patched text (rparser2). Other
+                // models check the raw read-back (rparser). On a mismatch the port is closed
+                // before any block is sent.
+                if ((a == "P112") || (a == "P812"))
+                {
+                    flag2 = this.rparser2.Contains("57-44-48-20-43-2D-50-31-31-32");
+                }
+                else
+                {
+                    flag2 = this.rparser.Contains("57-44-48-20-43-2D-39-38-32-31");
+                }
+                if (!flag2)
+                {
+                    this.error_tag = "2";
+                    if (this.error_stg == "")
+                    {
+                        MessageBox.Show("版本錯誤");
+                        this.error_stg = "1";
+                    }
+                    this.port.Close();
+                    this.port.Dispose();
+                    // Returns while burn is still 0. After its 700 ms wait, metroButton3_Click
+                    // takes this as "load did not start" and shows the failure path.
+                    return;
+                }
+                Thread.Sleep(20);
+            }
+            catch
+            {
+                this.port.Close();
+                this.port.Dispose();
+                MessageBox.Show("硬體連接錯誤");
+                return;
+            }
+            this.port.Close();
+            try
+            {
+                this.port = new SerialPort(strArray2[0], 0x4b00, Parity.None, 8, StopBits.One);
+                this.port.Open();
+                // Sends blocks j = 1 … 0x40, which is 64 frames on one open port. burn is set
+                // before each frame, so the UI can tell the transfer has begun.
+                for (int j = 1; j < 0x41; j++)
+                {
+                    this.burn = j;
+                    string str7 = "";
+                    if ((a == "P112") || (a == "P812"))
+                    {
+                        str7 = this.ReadDataGridp112(j).TrimEnd(new char[0]);
+                    }
+                    else
+                    {
+                        str7 = this.ReadDataGrid(j).TrimEnd(new char[0]);
+                    }
+                    char[] chArray3 = new char[] { ' ' };
+                    string[] strArray4 = str7.Split(chArray3, StringSplitOptions.RemoveEmptyEntries);
+                    byte[] buffer2 = new byte[strArray4.Length];
+                    // Blocks 1–63 come from the grid. Each needs at least 0x73 = 115 tokens, or
+                    // byte.Parse and the indexing throw, and the outer catch ends the transfer.
+                    // Byte 0x73 (the 116th) is always FF.
+                    if (j < 0x40)
+                    {
+                        for (int k = 0; k < 0x73; k++)
+                        {
+                            this.data[k] = byte.Parse(strArray4[k], NumberStyles.AllowHexSpecifier);
+                            this.data[0x73] = byte.Parse("FF", NumberStyles.AllowHexSpecifier);
+                        }
+                    }
+                    char[] chArray4 = new char[] { '-' };
+                    string[] strArray5 = this.rparser.Split(chArray4, StringSplitOptions.RemoveEmptyEntries);
+                    char[] chArray5 = new char[] { '-' };
+                    string[] strArray6 = this.rparser2.Split(chArray5, StringSplitOptions.RemoveEmptyEntries);
+                    // The last block (j = 64) does not come from the grid. It is the first 0x74 =
+                    // 116 bytes of the read-back, including the six-byte header. P112/P812 use the
+                    // copy with the new layout patched in, so the chosen layout is what gets
+                    // written.
+                    if (j == 0x40)
+                    {
+                        if ((a == "P112") || (a == "P812"))
+                        {
+                            for (int m = 0; m < 0x74; m++)
+                            {
+                                this.data[m] = byte.Parse(strArray6[m], NumberStyles.AllowHexSpecifier);
+                            }
+                        }
+                        else
+                        {
+                            for (int n = 0; n < 0x74; n++)
+                            {
+                                this.data[n] = byte.Parse(strArray5[n], NumberStyles.AllowHexSpecifier);
+                            }
+                        }
+                    }
+                    this.port.Write(this.data, 0, this.data.Length);
+                    // Each byte read counts as an acknowledgement of block j. machstatus follows
+                    // it so the UI watchdog can see progress. counter is reset per byte so timer1
+                    // restarts its count.
+                    for (int num13 = 0; num13 < this.data_receiver.Length; num13++)
+                    {
+                        try
+                        {
+                            this.counter = 0;
+                            this.data_receiver[num13] = (byte)this.port.ReadByte();
+                            this.receiveString = System.BitConverter.ToString(this.data_receiver);
+                            // The test runs on the whole receive buffer, not on the byte just
+                            // read. Once any "4F" has been received, later bytes pass the test. If
+                            // the first byte is not 4F, block j is rejected at once.
+                            if (!this.receiveString.Contains("4F"))
+                            {
+                                this.error_tag = "3";
+                                MessageBox.Show("回傳錯誤");
+                                this.port.Close();
+                                return;
+                            }
+                            this.machstatus = j;
+                        }
+                        catch (EndOfStreamException exception)
+                        {
+                            MessageBox.Show(exception.ToString());
+                            break;
+                        }
+                    }
+                    // burn only reaches 0x40 on the last loop pass, so the completion message
+                    // appears once, after the final block is acknowledged.
+                    if (this.burn == 0x40)
+                    {
+                        MessageBox.Show("載入完成");
+                        this.machstatus = 0x40;
+                    }
+                    if (this.data_receiver == null)
+                    {
+                        if (this.error_stg == "")
+                        {
+                            MessageBox.Show("硬體連接錯誤");
+                            this.error_stg = "1";
+                        }
+                        this.port.Close();
+                        return;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                this.port.Close();
+                this.port.Dispose();
+            }
+            // burn goes back to 0 only after a full run or an exception, because the early returns
+            // above skip this line. A later UI wait can still see the old block number.
+            this.burn = 0;
+            this.port.Close();
+            this.port.Dispose();
+        }
+
+        public void DoWork(object data)
+        {
+            string str = (string)data;
+            this.label1.BeginInvoke((Action) (() => this.label1.Text = "載入中"));
+        }
+
+        public void testThread1(object o)
+        {
+            int count = 0;
+            while (count++ < 10)
+            {
+                Thread.Sleep(0x3e8);
+                this.label1.BeginInvoke((Action) (() => this.label1.Text = "Thread 1 Executed " + count + " times/r/n"));
+                Thread.Sleep(1);
+            }
+        }
+
+        public void testThread21(object o)
+        {
+            if (this.progressBar1.InvokeRequired)
+            {
+                this.progressBar1.BeginInvoke((Action) (() => this.progressBar1.Visible = false));
+            }
+        }
+
+        public void testThread2(object o)
+        {
+        }
+
+        private void metroButton3_Click(object sender, EventArgs e)
+        {
+            string str = this.metroComboBox1.SelectedItem.ToString();
+            // These are reference comparisons against string literals. They only match because the
+            // combo items are the same interned literals added in
+            // metroComboBox1_SelectedIndexChanged. If the items are added from another source, for
+            // example loaded or built at run time, no branch will match.
+            if (this.metroComboBox2.SelectedItem == (object)"1X1")
+            {
+                // Every layout table is exactly 48 bytes (143 characters), the same size as the
+                // region it replaces in import0. A table of any other length would shift every
+                // later byte of the final block.
+                this.replacestr = "3c-3c-c4-c4-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
+            }
+            if (this.metroComboBox2.SelectedItem == (object)"1X2")
+            {
+                this.replacestr = "2c-8c-d4-d4-2c-2c-d4-74-2c-2c-d4-4c-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
+            }
+            if (this.metroComboBox2.SelectedItem == (object)"1X3")
+            {
+                this.replacestr = "2c-b4-d4-d4-2c-70-d4-90-2c-2c-d4-4c-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
+            }
+            if (this.metroComboBox2.SelectedItem == (object)"2X2")
+            {
+                this.replacestr = "2c-94-74-d4-2c-2c-74-6c-94-94-d4-d4-94-2c-d4-74-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
+            }
+            if (this.metroComboBox2.SelectedItem == (object)"2X3")
+            {
+                this.replacestr = "2c-b4-74-d4-2c-70-74-90-2c-2c-74-4c-8c-b4-d4-d4-8c-70-d4-90-8c-2c-d4-4c-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
+            }
+            if (this.metroComboBox2.SelectedItem == (object)"2X4")
+            {
+                this.replacestr = "2c-bc-74-d4-2c-8c-74-a4-2c-5c-74-74-2c-2c-74-44-8c-bc-d4-d4-8c-8c-d4-a4-8c-5c-d4-74-8c-2c-d4-44-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
+            }
+            if (this.metroComboBox2.SelectedItem == (object)"3X3")
+            {
+                this.replacestr = "2c-a4-54-d4-2c-6c-54-94-2c-2c-54-54-6c-a4-94-d4-6c-6c-94-94-6c-2c-94-54-ac-ac-d4-d4-ac-6c-d4-94-ac-2c-d4-54-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
+            }
+            if (this.metroComboBox2.SelectedItem == (object)"3X4")
+            {
+                this.replacestr = "2c-bc-54-d4-2c-8c-54-a4-2c-5c-54-74-2c-2c-54-44-6c-bc-94-d4-6c-8c-94-a4-6c-5c-94-74-6c-2c-94-44-ac-bc-d4-d4-ac-8c-d4-a4-ac-5c-d4-74-ac-2c-d4-44";
+            }
+            this.label1.Text = "";
+            // Nothing is sent until the user confirms the hardware is ready. A "No" leaves the
+            // port untouched.
+            DialogResult result = MessageBox.Show("請確認硬體後確定             ", "資料載入", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+            if (result != DialogResult.Yes)
+            {
+                return;
+            }
+            try
+            {
+                Thread.Sleep(1);
+                ParameterizedThreadStart start = new ParameterizedThreadStart(this.import0);
+                ParameterizedThreadStart start2 = new ParameterizedThreadStart(this.testThread2);
+                // Both threads get the same "port,model" argument. import0 splits it on the comma:
+                // index 0 is the COM port name and index 1 is the model.
+                Thread[] threadArray = new Thread[] { new Thread(start), new Thread(start2) };
+                foreach (Thread thread in threadArray)
+                {
+                    thread.Start(this.SelComPort.SelectedItem.ToString() + "," + this.metroComboBox1.SelectedItem.ToString());
+                }
+                // A fixed 700 ms grace period. If import0 has not reached the block loop by then
+                // (burn is still 0), the else branch treats the load as failed.
+                Thread.Sleep(700);
+                if (this.burn != 0)
+                {
+                    this.label1.Text = "載入中";
+                    // The watchdog ticks 200 times at about 100 ms, so roughly 20 s in all,
+                    // blocking the UI thread. progressBar2 must have a Maximum of at least 199, or
+                    // setting Value throws and the outer catch hides the bar.
+                    for (int j = 0; j < 200; j++)
+                    {
+                        this.progressBar2.Visible = true;
+                        this.progressBar2.Step = 20;
+                        this.progressBar2.Value = j;
+                        Thread.Sleep(100);
+                        // num3 is how far the UI tick has got ahead of the last acknowledged
+                        // block. Each rule pairs a lead with a minimum block number. For example,
+                        // at tick 20 with machstatus 2, num3 = 18 > 4 and 2 < 3, so the transfer
+                        // is reported as interrupted. Later rules allow more lead as blocks
+                        // advance. At tick 150 with machstatus 50, num3 = 100 fails only the 0x9e
+                        // rule if num3 were above 158.
+                        int num3 = j - this.machstatus;
+                        if ((num3 > 4) && (this.machstatus < 3))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            // Buffers are discarded before closing so a half-sent frame is not
+                            // left queued. This port object is shared with import0, which is still
+                            // running on its own thread.
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 5) && (this.machstatus < 4))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 8) && (this.machstatus < 5))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 10) && (this.machstatus < 6))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 13) && (this.machstatus < 7))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x10) && (this.machstatus < 8))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x13) && (this.machstatus < 9))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x16) && (this.machstatus < 10))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x19) && (this.machstatus < 11))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x1c) && (this.machstatus < 12))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x1f) && (this.machstatus < 13))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x20) && (this.machstatus < 15))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x23) && (this.machstatus < 15))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x26) && (this.machstatus < 0x10))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x29) && (this.machstatus < 0x11))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x2c) && (this.machstatus < 0x12))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x2f) && (this.machstatus < 0x13))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 50) && (this.machstatus < 20))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x35) && (this.machstatus < 0x15))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x38) && (this.machstatus < 0x16))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x3b) && (this.machstatus < 0x17))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x3e) && (this.machstatus < 0x18))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x41) && (this.machstatus < 0x19))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x44) && (this.machstatus < 0x1a))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x62) && (this.machstatus < 0x24))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x80) && (this.machstatus < 0x2e))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        if ((num3 > 0x9e) && (this.machstatus < 0x38))
+                        {
+                            MessageBox.Show("硬體中斷");
+                            this.port.DiscardOutBuffer();
+                            this.port.DiscardInBuffer();
+                            this.port.Close();
+                            this.port.Dispose();
+                            return;
+                        }
+                        // Success is read only from machstatus reaching 0x40, which import0 sets
+                        // after the last block. The label check stops the finish steps from
+                        // running twice.
+                        if (this.machstatus == 0x40)
+                        {
+                            if (this.label1.Text != "載入完成")
+                            {
+                                this.label1.Text = "載入完成";
+                                this.progressBar2.Visible = false;
+                                this.port.Close();
+                                this.port.Dispose();
+                                try
+                                {
+                                    // ThreadState is compared as text. Any state other than
+                                    // exactly "Running" (for example WaitSleepJoin during a Sleep
+                                    // or a blocking read) skips the abort. Abort on a finished
+                                    // thread is caught and ends the handler.
+                                    if (threadArray[0].ThreadState.ToString() == "Running")
+                                    {
+                                        threadArray[0].Abort();
+                                        threadArray[1].Abort();
+                                    }
+                                    if (threadArray[1].ThreadState.ToString() == "Running")
+                                    {
+                                        threadArray[0].Abort();
+                                        threadArray[1].Abort();
+                                    }
+                                }
+                                catch
+                                {
+                                    return;
+                                }
+                            }
+                            return;
+                        }
+                        if (num3 > 200)
+                        {
+                            this.label1.Text = "載入失敗";
+                            try
+                            {
+                                this.port.DiscardOutBuffer();
+                                this.port.DiscardInBuffer();
+                                this.port.Close();
+                                this.port.Dispose();
+                                if (threadArray[0].ThreadState.ToString() == "Running")
+                                {
+                                    threadArray[0].Abort();
+                                    threadArray[1].Abort();
+                                }
+                                if (threadArray[1].ThreadState.ToString() == "Running")
+                                {
+                                    threadArray[0].Abort();
+                                    threadArray[1].Abort();
+                                }
+                            }
+                            catch
+                            {
+                                MessageBox.Show(new Form { TopMost = true, TopLevel = true }, "載入失敗");
+                                this.label1.Text = "載入失敗";
+                                return;
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        this.port.DiscardOutBuffer();
+                        this.port.DiscardInBuffer();
+                        this.port.Close();
+                        this.port.Dispose();
+                        if (threadArray[0].ThreadState.ToString() == "Running")
+                        {
+                            threadArray[0].Abort();
+                            threadArray[1].Abort();
+                        }
+                        if (threadArray[1].ThreadState.ToString() == "Running")
+                        {
+                            threadArray[0].Abort();
+                            threadArray[1].Abort();
+                        }
+                    }
+                    catch
+                    {
+                        // ResetAbort is called on the UI thread, which is not aborting, so it
+                        // throws here. That sends control into the catch paths that show the
+                        // failure message.
+                        Thread.ResetAbort();
+                        // A new TopMost owner form keeps the failure message above other windows.
+                        MessageBox.Show(new Form { TopMost = true, TopLevel = true }, "載入失敗");
+                        this.label1.Text = "載入失敗";
+                        return;
+                    }
+                    Thread.ResetAbort();
+                    MessageBox.Show(new Form { TopMost = true, TopLevel = true }, "載入失敗");
+                    this.label1.Text = "載入失敗";
+                    return;
+                }
+            }
+            catch
+            {
+                this.progressBar2.Visible = false;
+                return;
+            }
+            this.progressBar2.Visible = false;
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            this.counter++;
+            // After ten ticks with no byte resetting counter, the timer stops itself and counter
+            // goes back to 0.
+            if (this.counter == 10)
+            {
+                this.counter = 0;
+                this.timer1.Enabled = false;
+            }
+        }
+
+        private void DataReceivedHandler(object sender, SerialDataReceivedEventArgs e)
+        {
+            try
+            {
+                SerialPort port = (SerialPort)sender;
+                // Accumulates up to 8 bytes in Buffer across events. Each read asks only for what
+                // is still missing (8 − Rcved). Rcved must be reset by the caller before the next
+                // frame.
+                this.Rcved += port.Read(this.Buffer, this.Rcved, 8 - this.Rcved);
+            }
+            catch
+            {
+            }
+        }
+
+        private static void DataReceivedHandler2(object sender, SerialDataReceivedEventArgs e)
+        {
+            SerialPort port = (SerialPort)sender;
+            string str = port.ReadExisting();
+        }
+
+        public string receiveData()
+        {
+            // Clearing first means a read that stops early leaves zeros, not the previous reply,
+            // in the unread tail.
+            Array.Clear(this.data_receiver, 0, this.data_receiver.Length);
+            for (int i = 0; i < this.data_receiver.Length; i++)
+            {
+                try
+                {
+                    this.data_receiver[i] = (byte)this.port.ReadByte();
+                    continue;
+                }
+                catch (Exception)
+                {
+                    break;
+                }
+            }
+            this.receiveString = System.BitConverter.ToString(this.data_receiver);
+            // A reply counts only if its first byte is B6. Anything else, including an empty or
+            // timed-out read, returns an empty string.
+            if (!this.receiveString.Split(new[] { '-' })[0].Equals("B6"))
+                return "";
+            return this.receiveString;
+        }
+
+        public string receiveDatao()
+        {
+            for (int i = 0; i < this.data_receiver.Length; i++)
+            {
+                this.data_receiver[i] = (byte)this.port.ReadByte();
+            }
+            // Returns the first byte as a decimal number, not as hex.
+            return this.data_receiver[0].ToString();
+        }
+
+        private void SelCom_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Index 0 never disables the button. It only stays off until a real port has been
+            // picked once.
+            if (this.SelComPort.SelectedIndex != 0)
+            {
+                this.metroButton3.Enabled = true;
+            }
+        }
+
+        private void InitializeComponent2()
+        {
+        }
+
+        public void check(string check)
+        {
+        }
+
+        private void metroComboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            string str = this.metroComboBox1.SelectedItem.ToString();
+            this.metroComboBox2.Items.Clear();
+            // Only P112 and P812 get layout choices. For other models the list is left empty, so
+            // no layout is selected and replacestr keeps its previous value.
+            if ((str == "P112") || (str == "P812"))
+            {
+                this.metroComboBox2.Items.Add("1X1");
+                this.metroComboBox2.Items.Add("1X2");
+                this.metroComboBox2.Items.Add("1X3");
+                this.metroComboBox2.Items.Add("2X2");
+                this.metroComboBox2.Items.Add("2X3");
+                this.metroComboBox2.Items.Add("2X4");
+                this.metroComboBox2.Items.Add("3X3");
+                this.metroComboBox2.Items.Add("3X4");
+                this.metroComboBox2.SelectedIndex = 0;
+            }
+        }
+    }
+}
