@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.IO.Ports;
 using System.Diagnostics;
 
-using TALBETO.Model;
 using Newtonsoft.Json;
 using System.Media;
 

@@ -8,6 +8,14 @@ namespace TALBETO
 {
     public partial class NMainForm_8821 : MetroForm
     {
+        byte[] data = new byte[116];
+
+        public NMainForm_8821()
+        {
+            InitializeComponent();
+            initialData();
+        }
+
         /// <summary>
         /// 初始化欄位資料
         /// </summary>

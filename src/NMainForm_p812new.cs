@@ -23,6 +23,47 @@ namespace TALBETO
 {
     public partial class NMainForm_p812new : MetroForm
     {
+        SerialPort port;
+        byte[] data = new byte[116];
+        byte[] data_receiver1 = new byte[110];
+        byte[] data_receiver = new byte[8];
+        byte[] Buffer = new byte[8];
+        int Rcved;
+        int burn, machstatus, counter;
+        int defaultmetro;
+        string error_stg = "", error_tag = "", receiveString = "", rparser = "", rparser2 = "", replacestr = "";
+        string FileName = "", savestatus = "";
+        char[] letters = "0123456789ABCDEFabcdef-".ToCharArray();
+
+        public NMainForm_p812new()
+        {
+                InitializeComponent();
+                PanelTables.FillPorts(SelComPort);
+                PanelTables.FillFrames(dataGridView1);
+                PanelTables.FillFrames(dataGridView2);
+        }
+
+        string ReadDataGrid(int i)
+        {
+                return PanelTables.ReadRow(dataGridView1, i);
+        }
+
+        string ReadDataGridp112(int i)
+        {
+                return PanelTables.ReadRow(dataGridView2, i);
+        }
+
+        void getdata(int n)
+        {
+                PanelTables.SetRow(dataGridView3, n, metroTextBox5.Text, metroTextBox1.Text, cmbrelay.Text, Keybtn.Text, comboBox1.Text, comboBox2.Text,
+                        metroTextBox7.Text, metroTextBox8.Text, comboBox3.Text, comboBox4.Text, checkBox4.Checked, metroTrackBar1.Value, comboBox5.Text, txtnote.Text, checkBox1.Checked);
+        }
+
+        bool WriteFile(string path)
+        {
+                return PanelTables.WriteFile(dataGridView3, path);
+        }
+
         private void memberFormClosing(object sender, FormClosingEventArgs e)
         {
 

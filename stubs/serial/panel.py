@@ -1,0 +1,69 @@
+#!/usr/bin/env python3
+# Stand-in for the real panel device, which is not available here.
+# Usage: python3 panel.py DEVICE MODEL RECORD
+# Answers a read request (0A AA A0 17 0D FE ...) with its 110-byte setup block and
+# each 116-byte data frame (0A AA A0 17 0D F4 ...) with 8 bytes starting 4F. Frame 64
+# after a read request becomes the new setup block. What it got is kept in RECORD (JSON).
+import json, os, select, signal, sys, time, tty
+
+HEAD = bytes.fromhex("0AAAA0170D")
+dev, model, record = sys.argv[1:4]
+setup = bytearray(b"\xff" * 110)
+setup[0] = 0x3F                               # status byte the program looks for
+setup[2:12] = b"WDH C-" + model.encode()[:4]  # model signature
+setup[22:70] = bytes(range(1, 49))            # layout run 01..30, unique in the block
+frames, reads, count = [], 0, 0
+
+
+def hexs(b):
+    return " ".join("%02X" % x for x in b)
+
+
+def save():
+    with open(record + ".tmp", "w") as f:
+        json.dump({"frames": frames, "setup": hexs(setup), "reads": reads}, f)
+    os.replace(record + ".tmp", record)
+
+
+def send(fd, b):
+    try:
+        os.write(fd, b)
+    except OSError:
+        pass
+
+
+signal.signal(signal.SIGTERM, lambda *a: sys.exit(0))
+fd = os.open(dev, os.O_RDWR | os.O_NOCTTY)
+tty.setraw(fd)
+save()
+buf, last = b"", time.time()
+while True:
+    quiet = not select.select([fd], [], [], 0.03)[0]
+    if not quiet:
+        try:
+            data = os.read(fd, 4096)
+        except OSError:
+            data = b""
+        if not data:  # other end closed: wait for it to come back
+            time.sleep(0.05)
+            continue
+        buf, last = buf + data, time.time()
+    while buf:
+        if buf[:5] != HEAD[:len(buf[:5])] or (len(buf) > 5 and buf[5] not in (0xF4, 0xFE)):
+            buf = buf[1:]  # not a request start: skip a byte
+        elif len(buf) >= 116 and buf[5] == 0xF4:
+            frame, buf = buf[:116], buf[116:]
+            frames.append(hexs(frame))
+            count += 1
+            if count == 64:
+                setup = bytearray(frame[6:116])
+            send(fd, b"\x4f" + bytes(7))
+            save()
+        elif len(buf) > 5 and buf[5] == 0xFE and quiet:
+            buf, count, reads = b"", 0, reads + 1
+            send(fd, bytes(setup))
+            save()
+        else:
+            break
+    if buf and time.time() - last > 1:
+        buf = b""  # drop an unfinished request
