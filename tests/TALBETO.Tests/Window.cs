@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TALBETO.Tests
+{
+    /// <summary>
+    /// A window opened as Program opens it, with access to the members that its code names.
+    /// </summary>
+    sealed class Window : IDisposable
+    {
+        const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        public readonly Form Form;
+
+        public Window(string name)
+        {
+            var program = typeof(NMainForm_2019).Assembly.GetType("TALBETO.Program");
+            Form = (Form)program.GetMethod("OpenWindow").Invoke(null, new object[] { name });
+            Form.Show();
+        }
+
+        public T Get<T>(string member)
+        {
+            return (T)Form.GetType().GetField(member, Members).GetValue(Form);
+        }
+
+        public void Set(string member, object value)
+        {
+            Form.GetType().GetField(member, Members).SetValue(Form, value);
+        }
+
+        /// <summary>
+        /// A click, through the handler that the designer wired to the control.
+        /// </summary>
+        public void Click(string control)
+        {
+            typeof(Control).GetMethod("OnClick", Members).Invoke(Get<Control>(control), new object[] { EventArgs.Empty });
+        }
+
+        public void Choose(string comboBox, string item)
+        {
+            var box = Get<ComboBox>(comboBox);
+            box.SelectedIndex = box.Items.IndexOf(item);
+        }
+
+        public void Dispose()
+        {
+            Form.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Answers every message box and file dialog from its own thread until disposed, and keeps
+    /// the message boxes' texts in the order they came.
+    /// </summary>
+    sealed class Dialogs : IDisposable
+    {
+        readonly List<string> texts = new List<string>();
+        readonly Func<string, DialogResult> answer;
+        readonly Thread thread;
+        volatile bool stopped;
+
+        public Dialogs(Func<string, DialogResult> answer = null)
+        {
+            this.answer = answer ?? (text => DialogResult.Yes);
+            thread = new Thread(Run) { IsBackground = true };
+            thread.Start();
+        }
+
+        public string[] Texts
+        {
+            get { lock (texts) return texts.ToArray(); }
+        }
+
+        void Run()
+        {
+            var answered = new HashSet<Form>();
+            while (!stopped)
+            {
+                Form[] forms;
+                try
+                {
+                    forms = Application.OpenForms.Cast<Form>().ToArray();
+                }
+                catch (InvalidOperationException)
+                {
+                    continue;
+                }
+                foreach (var form in forms.Where(f => f.IsHandleCreated && !answered.Contains(f)))
+                {
+                    var name = form.GetType().Name;
+                    if (name == "MessageBoxForm")
+                    {
+                        var text = (string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                        lock (texts) texts.Add(text.Trim());
+                        var result = answer(text.Trim());
+                        form.BeginInvoke((Action)(() => form.DialogResult = result));
+                        answered.Add(form);
+                    }
+                    else if (name == "DialogForm")
+                    {
+                        form.BeginInvoke((Action)(() => ((Button)form.AcceptButton).PerformClick()));
+                        answered.Add(form);
+                    }
+                }
+                Thread.Sleep(20);
+            }
+        }
+
+        public void Dispose()
+        {
+            stopped = true;
+            thread.Join();
+        }
+    }
+
+    /// <summary>
+    /// Runs a command of the project's stand-ins from the project's root and waits for it.
+    /// </summary>
+    static class Root
+    {
+        public static readonly string Path = FindRoot();
+
+        static string FindRoot()
+        {
+            var dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(System.IO.Path.Combine(dir, "stubs")))
+            {
+                dir = System.IO.Path.GetDirectoryName(dir.TrimEnd('/'));
+            }
+            return dir;
+        }
+
+        public static Process Start(string file, string arguments)
+        {
+            var info = new ProcessStartInfo(file, arguments) { WorkingDirectory = Path, UseShellExecute = false };
+            return Process.Start(info);
+        }
+
+        public static void Run(string file, string arguments)
+        {
+            using (var process = Start(file, arguments))
+            {
+                process.WaitForExit();
+                Assert.Equal(0, process.ExitCode);
+            }
+        }
+    }
+}
