@@ -564,14 +564,10 @@ namespace TALBETO
 					}
 					catch
 					{
-						Thread.ResetAbort();
 						MessageBox.Show(new Form { TopMost = true, TopLevel = true }, "載入失敗");
 						label1.Text = "載入失敗";
 						return;
 					}
-					// ResetAbort throws when the current thread is not aborting, and the outer
-					// catch then hides the failure message.
-					Thread.ResetAbort();
 					MessageBox.Show(new Form { TopMost = true, TopLevel = true }, "載入失敗");
 					label1.Text = "載入失敗";
 					return;

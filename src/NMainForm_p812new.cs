@@ -616,16 +616,12 @@ namespace TALBETO
                     }
                     catch
                     {
-                        Thread.ResetAbort();
-
                         MessageBox.Show(new Form { TopMost = true, TopLevel = true }, "載入失敗");
 
                         label1.Text = "載入失敗";
 
                         return;
                     }
-                    Thread.ResetAbort();
-
                     MessageBox.Show(new Form { TopMost = true, TopLevel = true }, "載入失敗");
 
                     label1.Text = "載入失敗";

@@ -897,16 +897,11 @@ namespace TALBETO
                     }
                     catch
                     {
-                        // ResetAbort is called on the UI thread, which is not aborting, so it
-                        // throws here. That sends control into the catch paths that show the
-                        // failure message.
-                        Thread.ResetAbort();
                         // A new TopMost owner form keeps the failure message above other windows.
                         MessageBox.Show(new Form { TopMost = true, TopLevel = true }, "載入失敗");
                         this.label1.Text = "載入失敗";
                         return;
                     }
-                    Thread.ResetAbort();
                     MessageBox.Show(new Form { TopMost = true, TopLevel = true }, "載入失敗");
                     this.label1.Text = "載入失敗";
                     return;

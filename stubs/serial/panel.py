@@ -25,7 +25,10 @@ def save():
     os.replace(record + ".tmp", record)
 
 
-def send(fd, b):
+def send(fd, b, got):
+    # A real cable carries 19200 baud, 10 bits a byte: the answer comes after the request and
+    # itself have crossed the line.
+    time.sleep((got + len(b)) * 10 / 19200)
     try:
         os.write(fd, b)
     except OSError:
@@ -57,11 +60,11 @@ while True:
             count += 1
             if count == 64:
                 setup = bytearray(frame[6:116])
-            send(fd, b"\x4f" + bytes(7))
+            send(fd, b"\x4f" + bytes(7), len(frame))
             save()
         elif len(buf) > 5 and buf[5] == 0xFE and quiet:
-            buf, count, reads = b"", 0, reads + 1
-            send(fd, bytes(setup))
+            got, buf, count, reads = len(buf), b"", 0, reads + 1
+            send(fd, bytes(setup), got)
             save()
         else:
             break

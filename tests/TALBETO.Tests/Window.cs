@@ -48,6 +48,7 @@ namespace TALBETO.Tests
         public void Choose(string comboBox, string item)
         {
             var box = Get<ComboBox>(comboBox);
+            Assert.Contains(item, box.Items.Cast<object>());
             box.SelectedIndex = box.Items.IndexOf(item);
         }
 
