@@ -27,7 +27,6 @@ namespace TALBETO
 		int burn, machstatus, counter;
 		string error_stg = "", error_tag = "", receiveString = "", rparser = "", rparser2 = "", replacestr = "";
 		string FileName = "", savestatus = "";
-		char[] letters = "0123456789ABCDEFabcdef".ToCharArray();
 
 		public NMainForm_p812()
 		{
@@ -57,7 +56,6 @@ namespace TALBETO
 		{
 			return PanelTables.WriteFile(dataGridView3, path);
 		}
-
 
 		/// <summary>
 		/// Runs only after the user confirms closing. Any non-default field counts as unsaved work,

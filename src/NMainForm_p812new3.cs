@@ -28,31 +28,31 @@ namespace TALBETO
 
         public NMainForm_p812new3()
         {
-                InitializeComponent();
-                PanelTables.FillPorts(SelComPort);
-                PanelTables.FillFrames(dataGridView1);
-                PanelTables.FillFrames(dataGridView2);
+            InitializeComponent();
+            PanelTables.FillPorts(SelComPort);
+            PanelTables.FillFrames(dataGridView1);
+            PanelTables.FillFrames(dataGridView2);
         }
 
         string ReadDataGrid(int i)
         {
-                return PanelTables.ReadRow(dataGridView1, i);
+            return PanelTables.ReadRow(dataGridView1, i);
         }
 
         string ReadDataGridp112(int i)
         {
-                return PanelTables.ReadRow(dataGridView2, i);
+            return PanelTables.ReadRow(dataGridView2, i);
         }
 
         void getdata(int n)
         {
-                PanelTables.SetRow(dataGridView3, n, metroTextBox5.Text, metroTextBox1.Text, cmbrelay.Text, Keybtn.Text, comboBox1.Text, comboBox2.Text,
-                        metroTextBox7.Text, metroTextBox8.Text, comboBox3.Text, comboBox4.Text, checkBox4.Checked, metroTrackBar1.Value, comboBox5.Text, txtnote.Text, checkBox1.Checked);
+            PanelTables.SetRow(dataGridView3, n, metroTextBox5.Text, metroTextBox1.Text, cmbrelay.Text, Keybtn.Text, comboBox1.Text, comboBox2.Text,
+                metroTextBox7.Text, metroTextBox8.Text, comboBox3.Text, comboBox4.Text, checkBox4.Checked, metroTrackBar1.Value, comboBox5.Text, txtnote.Text, checkBox1.Checked);
         }
 
         bool WriteFile(string path)
         {
-                return PanelTables.WriteFile(dataGridView3, path);
+            return PanelTables.WriteFile(dataGridView3, path);
         }
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
