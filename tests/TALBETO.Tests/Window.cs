@@ -83,7 +83,9 @@ namespace TALBETO.Tests
 
         void Run()
         {
-            var answered = new HashSet<Form>();
+            // A box left behind by a worker thread that was stopped while showing it is not
+            // this test's.
+            var answered = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             while (!stopped)
             {
                 Form[] forms;
