@@ -588,19 +588,6 @@ namespace TALBETO
 						port.DiscardInBuffer();
 						port.Close();
 						port.Dispose();
-
-						if (workers1[0].ThreadState.ToString() == "Running")
-						{
-							workers1[0].Abort();
-							workers1[1].Abort();
-						}
-
-						if (workers1[1].ThreadState.ToString() == "Running")
-						{
-							workers1[0].Abort();
-							workers1[1].Abort();
-
-						}
 					}
 					catch
                     {
@@ -915,27 +902,6 @@ namespace TALBETO
 								progressBar2.Visible = false;
 								port.Close();
 								port.Dispose();
-
-								try
-								{
-									if (workers1[0].ThreadState.ToString() == "Running")
-									{
-										workers1[0].Abort();
-										workers1[1].Abort();
-
-									}
-
-									if (workers1[1].ThreadState.ToString() == "Running")
-									{
-										workers1[0].Abort();
-										workers1[1].Abort();
-
-									}
-								}
-								catch
-								{
-
-								}
 							}
 							return;
 						}
@@ -949,20 +915,6 @@ namespace TALBETO
 								port.DiscardInBuffer();
 								port.Close();
 								port.Dispose();
-
-								if (workers1[0].ThreadState.ToString() == "Running")
-								{
-									workers1[0].Abort();
-									workers1[1].Abort();
-
-								}
-
-								if (workers1[1].ThreadState.ToString() == "Running")
-								{
-									workers1[0].Abort();
-									workers1[1].Abort();
-
-								}
 							}
 							catch
 							{

@@ -555,10 +555,6 @@ namespace TALBETO
 						port.DiscardInBuffer();
 						port.Close();
 						port.Dispose();
-						if (threads[0].ThreadState.ToString() == "Running")
-						{ threads[0].Abort(); threads[1].Abort(); }
-						if (threads[1].ThreadState.ToString() == "Running")
-						{ threads[0].Abort(); threads[1].Abort(); }
 					}
 					catch
 					{
@@ -836,18 +832,6 @@ namespace TALBETO
 							progressBar2.Visible = false;
 							port.Close();
 							port.Dispose();
-							try
-							{
-								if (threads[0].ThreadState.ToString() == "Running")
-								{ threads[0].Abort(); threads[1].Abort(); }
-
-								if (threads[1].ThreadState.ToString() == "Running")
-								{ threads[0].Abort(); threads[1].Abort(); }
-							}
-							catch
-							{
-								return;
-							}
 						}
 						return;
 					}
@@ -860,10 +844,6 @@ namespace TALBETO
 							port.DiscardInBuffer();
 							port.Close();
 							port.Dispose();
-							if (threads[0].ThreadState.ToString() == "Running")
-							{ threads[0].Abort(); threads[1].Abort(); }
-							if (threads[1].ThreadState.ToString() == "Running")
-							{ threads[0].Abort(); threads[1].Abort(); }
 						}
 						catch
 						{

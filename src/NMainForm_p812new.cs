@@ -608,11 +608,6 @@ namespace TALBETO
 
                         port.Close();
                         port.Dispose();
-                        if (thread[0].ThreadState.ToString() == "Running")
-                        { thread[0].Abort(); thread[1].Abort(); }
-
-                        if (thread[1].ThreadState.ToString() == "Running")
-                        { thread[0].Abort(); thread[1].Abort(); }
                     }
                     catch
                     {
@@ -957,14 +952,6 @@ namespace TALBETO
          
                             port.Close();
                             port.Dispose();
-                            try
-                            {
-
-                                if (thread[0].ThreadState.ToString() == "Running") { thread[0].Abort(); thread[1].Abort(); }
-
-                                if (thread[1].ThreadState.ToString() == "Running") { thread[0].Abort(); thread[1].Abort(); }
-                            }
-                            catch { return; }
                             
                         }
                   
@@ -982,12 +969,6 @@ namespace TALBETO
 
                             port.Close();
                             port.Dispose();
-                            
-                            if (thread[0].ThreadState.ToString() == "Running")
-                            { thread[0].Abort(); thread[1].Abort(); }
-
-                            if (thread[1].ThreadState.ToString() == "Running")
-                            { thread[0].Abort(); thread[1].Abort(); }
                         }
                         catch
                         {

@@ -823,27 +823,6 @@ namespace TALBETO
                                 this.progressBar2.Visible = false;
                                 this.port.Close();
                                 this.port.Dispose();
-                                try
-                                {
-                                    // ThreadState is compared as text. Any state other than
-                                    // exactly "Running" (for example WaitSleepJoin during a Sleep
-                                    // or a blocking read) skips the abort. Abort on a finished
-                                    // thread is caught and ends the handler.
-                                    if (threadArray[0].ThreadState.ToString() == "Running")
-                                    {
-                                        threadArray[0].Abort();
-                                        threadArray[1].Abort();
-                                    }
-                                    if (threadArray[1].ThreadState.ToString() == "Running")
-                                    {
-                                        threadArray[0].Abort();
-                                        threadArray[1].Abort();
-                                    }
-                                }
-                                catch
-                                {
-                                    return;
-                                }
                             }
                             return;
                         }
@@ -856,16 +835,6 @@ namespace TALBETO
                                 this.port.DiscardInBuffer();
                                 this.port.Close();
                                 this.port.Dispose();
-                                if (threadArray[0].ThreadState.ToString() == "Running")
-                                {
-                                    threadArray[0].Abort();
-                                    threadArray[1].Abort();
-                                }
-                                if (threadArray[1].ThreadState.ToString() == "Running")
-                                {
-                                    threadArray[0].Abort();
-                                    threadArray[1].Abort();
-                                }
                             }
                             catch
                             {
@@ -884,16 +853,6 @@ namespace TALBETO
                         this.port.DiscardInBuffer();
                         this.port.Close();
                         this.port.Dispose();
-                        if (threadArray[0].ThreadState.ToString() == "Running")
-                        {
-                            threadArray[0].Abort();
-                            threadArray[1].Abort();
-                        }
-                        if (threadArray[1].ThreadState.ToString() == "Running")
-                        {
-                            threadArray[0].Abort();
-                            threadArray[1].Abort();
-                        }
                     }
                     catch
                     {

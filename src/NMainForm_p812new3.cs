@@ -545,16 +545,6 @@ namespace TALBETO
                         port.DiscardInBuffer();
                         port.Close();
                         port.Dispose();
-                        if (tid[0].ThreadState.ToString() == "Running")
-                        {
-                            tid[0].Abort();
-                            tid[1].Abort();
-                        }
-                        if (tid[1].ThreadState.ToString() == "Running")
-                        {
-                            tid[0].Abort();
-                            tid[1].Abort();
-                        }
                     }
                     catch
                     {
@@ -826,23 +816,6 @@ namespace TALBETO
                             progressBar2.Visible = false;
                             port.Close();
                             port.Dispose();
-                            try
-                            {
-                                if (tid[0].ThreadState.ToString() == "Running")
-                                {
-                                    tid[0].Abort();
-                                    tid[1].Abort();
-                                }
-                                if (tid[1].ThreadState.ToString() == "Running")
-                                {
-                                    tid[0].Abort();
-                                    tid[1].Abort();
-                                }
-                            }
-                            catch
-                            {
-                                return;
-                            }
 
                         }
                         return;
@@ -857,16 +830,6 @@ namespace TALBETO
                             port.DiscardInBuffer();
                             port.Close();
                             port.Dispose();
-                            if (tid[0].ThreadState.ToString() == "Running")
-                            {
-                                tid[0].Abort();
-                                tid[1].Abort();
-                            }
-                            if (tid[1].ThreadState.ToString() == "Running")
-                            {
-                                tid[0].Abort();
-                                tid[1].Abort();
-                            }
                         }
                         catch
                         {

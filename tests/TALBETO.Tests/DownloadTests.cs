@@ -22,6 +22,22 @@ namespace TALBETO.Tests
             return w;
         }
 
+        /// <summary>
+        /// Holds the boxes that the load worker shows until Release, as a user answers them only
+        /// after 開始載入 has returned.
+        /// </summary>
+        static Dialogs LoadDialogs()
+        {
+            return new Dialogs(text => text.StartsWith("Do you want") ? DialogResult.No : DialogResult.Yes, "載入完成", "版本錯誤");
+        }
+
+        static void AnswerAndClose(Window w, Dialogs dialogs)
+        {
+            dialogs.Release();
+            w.Form.Close();
+            Assert.True(w.Form.IsDisposed);
+        }
+
         static string[] Frame(Window w, string grid, int row)
         {
             return w.Get<DataGridView>(grid).Rows[row].Cells.Cast<DataGridViewCell>().Select(c => (string)c.FormattedValue).ToArray();
@@ -37,13 +53,12 @@ namespace TALBETO.Tests
         {
             using (var panel = new Panel("P112"))
             using (var w = Prepare(argument, panel, "P112", "2X2"))
-            using (var dialogs = new Dialogs())
+            using (var dialogs = LoadDialogs())
             {
                 w.Get<DataGridView>("dataGridView2").Rows[4].Cells[10].Value = "5a";
                 w.Get<Button>("metroButton3").PerformClick();
 
                 Assert.Equal("載入完成", w.Get<Label>("label1").Text);
-                Assert.Contains("載入完成", dialogs.Texts);
                 var frames = panel.Record["frames"].Select(f => ((string)f).Split(' ')).ToArray();
                 Assert.Equal(64, frames.Length);
                 for (int i = 0; i < 63; i++)
@@ -52,6 +67,8 @@ namespace TALBETO.Tests
                 }
                 Assert.Equal("5A", frames[4][10]);
                 Assert.Equal(Layout2X2, string.Join(" ", frames[63].Skip(28).Take(48)));
+                AnswerAndClose(w, dialogs);
+                Assert.Equal(new[] { "請確認硬體後確定", "載入完成", "Do you want to save changes to your text?", "是否關閉程式?" }, dialogs.Texts);
             }
         }
 
@@ -60,13 +77,14 @@ namespace TALBETO.Tests
         {
             using (var panel = new Panel("9821"))
             using (var w = Prepare("p812new2", panel, "9821", null))
-            using (var dialogs = new Dialogs())
+            using (var dialogs = LoadDialogs())
             {
                 var setup = (string)panel.Record["setup"];
                 w.Get<DataGridView>("dataGridView1").Rows[0].Cells[7].Value = "12";
                 w.Get<Button>("metroButton3").PerformClick();
 
                 Assert.Equal("載入完成", w.Get<Label>("label1").Text);
+                dialogs.Release();
                 var frames = panel.Record["frames"].Select(f => (string)f).ToArray();
                 Assert.Equal(string.Join(" ", Frame(w, "dataGridView1", 0)), frames[0]);
                 Assert.Equal("0A AA A0 17 0D F4 " + setup, frames[63]);
@@ -78,12 +96,13 @@ namespace TALBETO.Tests
         {
             using (var panel = new Panel("9821"))
             using (var w = Prepare("p812new3", panel, "P112", "1X1"))
-            using (var dialogs = new Dialogs())
+            using (var dialogs = LoadDialogs())
             {
                 w.Get<Button>("metroButton3").PerformClick();
 
-                Assert.Equal(new[] { "請確認硬體後確定", "版本錯誤", "載入失敗" }, dialogs.Texts);
                 Assert.Equal("載入失敗", w.Get<Label>("label1").Text);
+                AnswerAndClose(w, dialogs);
+                Assert.Equal(new[] { "請確認硬體後確定", "版本錯誤", "載入失敗", "Do you want to save changes to your text?", "是否關閉程式?" }, dialogs.Texts);
                 Assert.Empty(panel.Record["frames"]);
             }
         }
@@ -109,11 +128,18 @@ namespace TALBETO.Tests
                     Assert.Equal("載入失敗", w.Get<Label>("label1").Text);
                     w.Choose("metroComboBox1", "P812");
                     Assert.Equal(8, w.Get<ComboBox>("metroComboBox2").Items.Count);
+
+                    // The worker, still reading the silent port, reports the cable's loss.
+                    cable.Kill();
+                    dialogs.Release("硬體連接錯誤");
                 }
             }
             finally
             {
-                cable.Kill();
+                if (!cable.HasExited)
+                {
+                    cable.Kill();
+                }
                 cable.WaitForExit();
                 File.Delete("/dev/ttyUSB8");
             }

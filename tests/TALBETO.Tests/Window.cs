@@ -60,18 +60,22 @@ namespace TALBETO.Tests
 
     /// <summary>
     /// Answers every message box and file dialog from its own thread until disposed, and keeps
-    /// the message boxes' texts in the order they came.
+    /// the message boxes' texts in the order they came. A box with one of the held texts waits
+    /// for Release.
     /// </summary>
     sealed class Dialogs : IDisposable
     {
         readonly List<string> texts = new List<string>();
+        readonly HashSet<Form> boxes = new HashSet<Form>();
         readonly Func<string, DialogResult> answer;
+        readonly string[] held;
         readonly Thread thread;
-        volatile bool stopped;
+        volatile bool stopped, released;
 
-        public Dialogs(Func<string, DialogResult> answer = null)
+        public Dialogs(Func<string, DialogResult> answer = null, params string[] held)
         {
             this.answer = answer ?? (text => DialogResult.Yes);
+            this.held = held;
             thread = new Thread(Run) { IsBackground = true };
             thread.Start();
         }
@@ -102,9 +106,19 @@ namespace TALBETO.Tests
                     var name = form.GetType().Name;
                     if (name == "MessageBoxForm")
                     {
-                        var text = (string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                        lock (texts) texts.Add(text.Trim());
-                        var result = answer(text.Trim());
+                        var text = ((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Trim();
+                        lock (texts)
+                        {
+                            if (boxes.Add(form))
+                            {
+                                texts.Add(text);
+                            }
+                        }
+                        if (held.Contains(text) && !released)
+                        {
+                            continue;
+                        }
+                        var result = answer(text);
                         form.BeginInvoke((Action)(() => form.DialogResult = result));
                         answered.Add(form);
                     }
@@ -118,8 +132,31 @@ namespace TALBETO.Tests
             }
         }
 
+        /// <summary>
+        /// Answers the held boxes, as a user does once they have been read, and waits until the
+        /// awaited texts have come and every box seen has closed.
+        /// </summary>
+        public void Release(params string[] awaited)
+        {
+            released = true;
+            for (int i = 0; i < 250; i++)
+            {
+                Thread.Sleep(20);
+                lock (texts)
+                {
+                    if (awaited.All(texts.Contains) && boxes.All(b => b.IsDisposed || !b.Visible))
+                    {
+                        return;
+                    }
+                }
+            }
+            Assert.Fail("A message box did not come, or did not close when answered: " + string.Join(", ", Texts));
+        }
+
         public void Dispose()
         {
+            released = true;
+            Thread.Sleep(100);
             stopped = true;
             thread.Join();
         }
