@@ -34,9 +34,8 @@ namespace TALBETO
                 // "-" at exactly those lengths.
                 if (metroTextBox8.Text.Length % 3 == 0)
                 { //新增檢查是不是半形  -
-                    // Only the final character is checked on each click. Earlier characters are
-                    // assumed to have passed when they were typed, so text pasted in one step is
-                    // judged by its last character alone.
+                    // The final character is checked here; the earlier ones are checked against
+                    // the whole layout further down, so text pasted in one step is judged whole.
                     last_1 = metroTextBox8.Text.Substring(metroTextBox8.Text.Length - 1, 1);
                     if (last_1 != "-")
                     {
@@ -88,6 +87,8 @@ namespace TALBETO
             // Empty text is always accepted. It clears the message and the flag, so removing
             // everything never leaves an old error on screen.
             if (metroTextBox8.Text.Length == 0) { newlblone.Text = ""; stsggg = ""; }
+            // The characters before the last one are held to the same layout.
+            if (!PanelTables.FollowsLayout(metroTextBox8.Text, letters)) { newlblone.Text = "RX2輸入格式錯誤,請重新輸入"; stsggg = "1"; }
 
             // Segment counting and the length limit run only when the last format check passed. A
             // failed check skips straight to moving the caret.
@@ -97,9 +98,9 @@ namespace TALBETO
                 // character so typing continues from there.
                 metroTextBox8.Select(metroTextBox8.Text.Length, metroTextBox8.Text.Length - 1);
                 // Every exception inside this block is swallowed, and the handler ends silently.
-                // An example is an index past the last segment when groups are shorter than two
-                // characters, as with "A-B-C". The label then keeps whatever the format check
-                // wrote.
+                // Text with groups shorter than two characters, as with "A-B-C", which would index
+                // past the last segment, is already stopped by the layout check. The label keeps
+                // whatever the format check wrote.
                 try
                 {
                     string[] text2Array = new string[0];

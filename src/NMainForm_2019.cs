@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.IO.Ports;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Windows;
 using System.Linq;
@@ -230,6 +231,7 @@ namespace TALBETO
 		{
 			error_stg = "";
 			burn = 0;
+			machstatus = 0;
 			string param = (string)ob;
 			// The parameter is "port,model". varr has room for two parts, so a third
 			// comma-separated part throws.
@@ -412,8 +414,10 @@ namespace TALBETO
 
 					port.Write(data, 0, data.Length);
 
-					// After each byte, the whole receive buffer is rendered and searched for "4F".
-					// Once any byte in the buffer reads 4F, the remaining reads pass this check.
+					// After each byte, the receive buffer is rendered and searched for "4F". It is
+					// cleared first, so only this frame's reply counts: once one of its bytes reads
+					// 4F, the remaining reads pass this check.
+					Array.Clear(data_receiver, 0, data_receiver.Length);
 					for (int r = 0; r < data_receiver.Length; r++)
 					{
 						//Answer 4F
@@ -433,10 +437,6 @@ namespace TALBETO
 								port.Close();
 								return;
 							}
-							// machstatus is the last frame acknowledged. The UI loop in
-							// metroButton3_Click compares it against elapsed ticks to detect a
-							// stalled device.
-							machstatus = i;
 						}
 						catch (EndOfStreamException exception)
 						{
@@ -444,6 +444,9 @@ namespace TALBETO
 							break;
 						}
 					}
+					// machstatus is the last frame acknowledged. The UI loop in metroButton3_Click
+					// compares it against elapsed ticks to detect a stalled device.
+					machstatus = i;
 					if (burn == 64)
 					{
 						MessageBox.Show("載入完成");
@@ -486,7 +489,7 @@ namespace TALBETO
         	while (count++ < 10)
         	{
         		System.Threading.Thread.Sleep(1000);		
-        		label1.BeginInvoke((Action)(() => label1.Text = "Thread 1 Executed " + count + " times/r/n"));
+        		label1.BeginInvoke((Action)(() => label1.Text = "Thread 1 Executed " + count + " times\r\n"));
         		System.Threading.Thread.Sleep(1);
         	}
         }
@@ -502,7 +505,7 @@ namespace TALBETO
 		}
 
         //開始載入按鈕
-        private void metroButton3_Click(object sender, EventArgs e)
+        private async void metroButton3_Click(object sender, EventArgs e)
         {
 			var model = metroComboBox1.SelectedItem.ToString();
 			// SelectedItem is an object, so == compares references. It matches because the items
@@ -560,6 +563,8 @@ namespace TALBETO
 				return;
 			}
 
+			// The button stays off until the load's wait below has ended.
+			metroButton3.Enabled = false;
 			try
 			{
 				System.Threading.Thread.Sleep(1);
@@ -579,7 +584,7 @@ namespace TALBETO
 				// After 700 ms, burn still being 0 means import0 has not reached the frame loop,
 				// either because of a model mismatch or a hardware error. This is reported as a
 				// load failure.
-				System.Threading.Thread.Sleep(700);
+				await Task.Delay(700);
                 if (burn == 0)
                 {
                     try
@@ -603,7 +608,8 @@ namespace TALBETO
 				{
 					label1.Text = "載入中";
 
-					// This waits up to 200 ticks of 100 ms (about 20 s) on the UI thread. var_b is
+					// This waits up to 200 ticks of 100 ms (about 20 s), while the window goes on
+					// handling its messages, so the label and progress bar repaint. var_b is
 					// ticks elapsed minus frames acknowledged. Example: at i = 10 with machstatus
 					// = 2, var_b = 8, which is greater than 4 while machstatus is below 3, so the
 					// load stops as interrupted.
@@ -615,7 +621,7 @@ namespace TALBETO
 
 						progressBar2.Value = i;
 
-						System.Threading.Thread.Sleep(100);
+						await Task.Delay(100);
 
 						int var_b = i - machstatus;
 						// Each branch allows more lag for a later frame count. The first true
@@ -730,7 +736,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 32 && machstatus < 15)
+						else if (var_b > 32 && machstatus < 14)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -906,7 +912,8 @@ namespace TALBETO
 							return;
 						}
 						
-						else if (var_b > 200)
+						// The last tick without frame 64 acknowledged ends the load as failed.
+						else if (i == 199)
 						{
 							label1.Text = "載入失敗";
 							try
@@ -932,6 +939,10 @@ namespace TALBETO
             {
 				progressBar2.Visible = false;
 				return;
+			}
+			finally
+			{
+				metroButton3.Enabled = true;
 			}
 			
 			progressBar2.Visible = false;

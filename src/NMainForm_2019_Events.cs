@@ -18,10 +18,9 @@ namespace TALBETO
             string tmpd = "1"; //1:error, 空字串:正常
             string lastword = "";
 
-            // Only the final character of the text is judged, never the ones before it. Lengths
-            // that are multiples of 3 are the hyphen slots of the "xx-" layout, so texts of length
-            // 3, 6 or 9 must end in '-'. Any other length above 2 must end in a character from
-            // letters.
+            // The final character of the text is judged first. Lengths that are multiples of 3
+            // are the hyphen slots of the "xx-" layout, so texts of length 3, 6 or 9 must end in
+            // '-'. Any other length above 2 must end in a character from letters.
             if (metroTextBox1.Text.Length > 2)
             {
                 #region 3 char
@@ -74,10 +73,13 @@ namespace TALBETO
             // An empty box counts as valid: the error label is cleared, and the group count below
             // becomes 0.
             if (metroTextBox1.Text.Length == 0) { newlblone.Text = ""; tmpd = ""; }
+            // The characters before the last one are held to the same layout.
+            if (!PanelTables.FollowsLayout(metroTextBox1.Text, letters)) { newlblone.Text = "TX輸入格式錯誤,請重新輸入"; tmpd = "1"; }
            
 
             // Exactly one of the three branches above sets tmpd, because their length ranges
-            // (above 2, 1 to 2, and 0) do not overlap. It is "" here only when that branch passed.
+            // (above 2, 1 to 2, and 0) do not overlap, and the layout check can only set it to
+            // "1". It is "" here only when the text passed.
             if (tmpd == "")
             {
                 // This starts the selection at the end of the text, after the last character.
@@ -121,11 +123,10 @@ namespace TALBETO
                         {
                             case 5:
                                 // The index assumes every earlier group is two characters followed
-                                // by one hyphen. When earlier text does not follow that layout,
-                                // ary can hold fewer entries than the index expects. The resulting
-                                // IndexOutOfRangeException lands in the catch below. TXTID has
-                                // already been updated by then, and metroTextBox7 and
-                                // metroTextBox8 are not enabled.
+                                // by one hyphen, which the layout check above has made sure of.
+                                // Were ary shorter, the IndexOutOfRangeException would land in the
+                                // catch below, with TXTID already updated and metroTextBox7 and
+                                // metroTextBox8 not enabled.
                                 showtxt = ary[1].ToUpper();
                                 break;
                             case 6:
@@ -584,7 +585,7 @@ namespace TALBETO
             string tmpd = "1"; //1:error, 空字串:正常
             string lastword = "";
 
-            // Only the last character is checked. Multiples of 3 are hyphen slots, and other
+            // The last character is checked first. Multiples of 3 are hyphen slots, and other
             // lengths above 2 must end in a character from letters.
             if (metroTextBox7.Text.Length > 2)
             {
@@ -635,8 +636,11 @@ namespace TALBETO
             }
             // An empty RX box is valid. The label is cleared, and RXTID becomes 0 below.
             if (metroTextBox7.Text.Length == 0) { newlblone.Text = ""; tmpd = ""; }
+            // The characters before the last one are held to the same layout.
+            if (!PanelTables.FollowsLayout(metroTextBox7.Text, letters)) { newlblone.Text = "RX輸入格式錯誤,請重新輸入"; tmpd = "1"; }
 
-            // Only one of the branches above set tmpd, because their length ranges do not overlap.
+            // Only one of the length branches above set tmpd, because their length ranges do not
+            // overlap; the layout check can only set it to "1".
             if (tmpd == "")
             {
                 metroTextBox7.Select(metroTextBox7.Text.Length, metroTextBox7.Text.Length - 1);
@@ -664,10 +668,8 @@ namespace TALBETO
                         #region switch
                         // This uses the same index rule as the TX switch. For lengths 5 to 112,
                         // ary[(length - 2) / 3] is the last complete group, e.g. 7 "xx-xx-x" gives
-                        // ary[1]. From 114 the index is (length - 3) / 3. If earlier groups are
-                        // malformed, ary is too short, and the empty catch below swallows the
-                        // exception. In that case RXTID is already set, and the fields are not
-                        // enabled.
+                        // ary[1]. From 114 the index is (length - 3) / 3. The layout check above
+                        // keeps malformed earlier groups out, so ary is long enough.
                         switch (ordvalue.Length)
                         {
                             case 5:

@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Threading;
+using System.Threading.Tasks;
 using System.IO.Ports;
 using Newtonsoft.Json.Linq;
 using System.Net.NetworkInformation;
@@ -230,10 +231,11 @@ namespace TALBETO
 		/// </summary>
 		public void import0(object ob)
 		{
-			// Reset first so the UI thread's watchdog sees burn as 0 until the first frame is
-			// sent.
+			// Reset first so the UI thread's watchdog sees burn and machstatus as 0 until the
+			// first frame is sent and answered.
 			error_stg = "";
 			burn = 0;
+			machstatus = 0;
 
 			string op = (string)ob;
 			string[] receiveData = op.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
@@ -397,6 +399,7 @@ namespace TALBETO
 						}
 					}
 					port.Write(data, 0, data.Length);
+					Array.Clear(data_receiver, 0, data_receiver.Length);
 					for (int j = 0; j < data_receiver.Length; ++j)
 					{
 						try
@@ -404,8 +407,8 @@ namespace TALBETO
 							counter = 0;
 							data_receiver[j] = (byte)port.ReadByte();
 							receiveString = BitConverter.ToString(data_receiver);
-							// The check runs on the whole buffer as text, so one matching byte
-							// anywhere, including leftovers from an earlier frame, passes.
+							// The check runs on the whole buffer as text, cleared before this
+							// frame's reply, so one matching byte of the reply passes.
 							if (receiveString.Contains("4F") == false)
 							{
 								error_tag = "3";
@@ -413,9 +416,6 @@ namespace TALBETO
 								port.Close();
 								return;
 							}
-							// Reporting progress here lets the watchdog compare send progress
-							// against elapsed ticks.
-							machstatus = i;
 						}
 						catch (System.IO.EndOfStreamException ex)
 						{
@@ -423,6 +423,9 @@ namespace TALBETO
 							break;
 						}
 					}
+					// Reporting progress here lets the watchdog compare send progress against
+					// elapsed ticks.
+					machstatus = i;
 					if (burn == 64)
 					{
 						MessageBox.Show("載入完成");
@@ -464,7 +467,7 @@ namespace TALBETO
 			while (count++ < 10)
 			{
 				Thread.Sleep(1000);
-				label1.BeginInvoke(new Action(() => label1.Text = "Thread 1 Executed " + count + " times/r/n")); ; //must use inevoke to update the ui 
+				label1.BeginInvoke(new Action(() => label1.Text = "Thread 1 Executed " + count + " times\r\n")); ; //must use inevoke to update the ui 
 				Thread.Sleep(1);
 			}
 		}
@@ -478,10 +481,10 @@ namespace TALBETO
 		}
 
 		/// <summary>
-		/// Starts the load on a worker thread and then polls its progress on the UI thread. The UI
-		/// is blocked for up to about 20 seconds while this runs.
+		/// Starts the load on a worker thread and then polls its progress on the UI thread, for up
+		/// to about 20 seconds, while the window goes on handling its messages.
 		/// </summary>
-		private void metroButton3_Click(object sender, EventArgs e)
+		private async void metroButton3_Click(object sender, EventArgs e)
 		{
 			var comSelect = metroComboBox1.SelectedItem.ToString();
 			// The comparison is by reference against string literals. This works for the items
@@ -529,6 +532,8 @@ namespace TALBETO
 			{
 				return;
 			}
+			// The button stays off until the load's wait below has ended.
+			metroButton3.Enabled = false;
 			try
 			{
 
@@ -545,7 +550,7 @@ namespace TALBETO
 				}
 				// After 0.7 s the worker should have passed the version check and set burn. If
 				// burn is still 0, the load is treated as failed and the port is torn down.
-				Thread.Sleep(700);
+				await Task.Delay(700);
 
 				if (burn == 0)
 				{
@@ -574,7 +579,7 @@ namespace TALBETO
 					// throws, and the outer catch then ends polling quietly.
 					progressBar2.Step = 20;
 					progressBar2.Value = i;
-					Thread.Sleep(100);
+					await Task.Delay(100);
 					// Each tick is about 100 ms, and value is ticks minus frames confirmed. For
 					// example, at tick 10 with machstatus 2, value is 8, which is more than 4 with
 					// machstatus under 3, so the load stops as interrupted. Later branches allow
@@ -679,7 +684,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 32) && (machstatus < 15))
+					else if ((value > 32) && (machstatus < 14))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -835,7 +840,8 @@ namespace TALBETO
 						}
 						return;
 					}
-					else if (value > 200)
+					// The last tick without frame 64 acknowledged ends the load as failed.
+					else if (i == 199)
 					{
 						label1.Text = "載入失敗";
 						try
@@ -859,6 +865,10 @@ namespace TALBETO
 			{
 				progressBar2.Visible = false;
 				return;
+			}
+			finally
+			{
+				metroButton3.Enabled = true;
 			}
 			progressBar2.Visible = false;
 		}

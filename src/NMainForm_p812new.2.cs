@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.DirectoryServices;
 using Microsoft.Win32;
@@ -22,7 +23,7 @@ namespace TALBETO
             string t1 = this.metroTextBox1.Text;
             // This flag is not read later in this method; errorMsgTrue is what gates the split.
             string t3 = "1";//錯誤旗標
-            // Holds "1" after a rejection and "0" after the last character passes, as a string
+            // Holds "1" after a rejection and "0" after the characters pass, as a string
             // flag rather than a bool.
             string errorMsgTrue = "";//錯誤訊息
 
@@ -242,10 +243,9 @@ namespace TALBETO
                 for (int i = 0; i < character.Length; i++)
                 {
 
-                    // Only the most recently typed (last) character is tested against letters, and
-                    // the same test repeats on every pass of the loop.
-                    outs = character[character.Length - 1].ToString();
-                    if (outs.IndexOfAny(letters) >= 0)
+                    // Every character is tested against letters, and the same test repeats on
+                    // every pass of the loop.
+                    if (character.All(c => letters.Contains(c)))
                     {
 
 
@@ -277,8 +277,7 @@ namespace TALBETO
                 for (int i = 0; i < character.Length; i++)
                 {
 
-                    outs = character[character.Length - 1].ToString();
-                    if (outs.IndexOfAny(letters) >= 0)
+                    if (character.All(c => letters.Contains(c)))
                     {
                         newlblone.Text = "";
 
@@ -660,9 +659,8 @@ namespace TALBETO
                 for (int i = 0; i < character.Length; i++)
                 {
 
-                    // Only the last typed character is compared against letters.
-                    outs = character[character.Length - 1].ToString();
-                    if (outs.IndexOfAny(letters) >= 0)
+                    // Every character is compared against letters.
+                    if (character.All(c => letters.Contains(c)))
                     {
                         newlblone.Text = "";
                         // A receive entry that passes unlocks the send box and the second receive
@@ -845,9 +843,8 @@ namespace TALBETO
                 for (int i = 0; i < character.Length; i++)
                 {
 
-                    // Only the last typed character is compared against letters.
-                    outs = character[character.Length - 1].ToString();
-                    if (outs.IndexOfAny(letters) >= 0)
+                    // Every character is compared against letters.
+                    if (character.All(c => letters.Contains(c)))
                     {
                         newlblone.Text = "";
 

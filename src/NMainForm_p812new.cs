@@ -6,6 +6,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.IO.Ports;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Net.NetworkInformation;
 using System.DirectoryServices;
 using Microsoft.Win32;
@@ -196,6 +197,7 @@ namespace TALBETO
 
             error_stg = "";
             burn = 0;
+            machstatus = 0;
             string iString = (string)ob;
             string[] words = iString.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             string[] selecport = new string[2];
@@ -405,6 +407,7 @@ namespace TALBETO
                     }
    
                     port.Write(this.data, 0, this.data.Length);
+                    Array.Clear(this.data_receiver, 0, this.data_receiver.Length);
                     int receivedindex = 0;
                     while (receivedindex < this.data_receiver.Length)
                     {
@@ -415,19 +418,14 @@ namespace TALBETO
                             receiveString = BitConverter.ToString(data_receiver);
                             // The check runs on the hex text of the whole receive buffer after
                             // each byte, so it passes as soon as any byte in the buffer is 4F.
-                            // This includes bytes left over from an earlier packet.
+                            // The buffer is cleared before each packet's reply, so only that
+                            // reply's bytes count.
                             if (receiveString.Contains("4F") == false)
                             {
                                 error_tag = "3";
                                 MessageBox.Show("回傳錯誤");
                                 port.Close();
                                 return;
-                            }
-                            else
-                            {
-                                // machstatus is the last packet the device has answered. The UI
-                                // thread watches it to detect a stall and to see completion at 64.
-                                machstatus = i22;
                             }
                         }
                         catch (System.IO.EndOfStreamException ex)
@@ -437,6 +435,9 @@ namespace TALBETO
                         }
                         receivedindex++;
                     }
+                    // machstatus is the last packet the device has answered. The UI thread
+                    // watches it to detect a stall and to see completion at 64.
+                    machstatus = i22;
                     // The completion message is shown from this worker thread, after packet 64 has
                     // been answered.
                     if (burn == 64)
@@ -518,7 +519,7 @@ namespace TALBETO
         {
         }
 
-        private void metroButton3_Click(object sender, EventArgs e)
+        private async void metroButton3_Click(object sender, EventArgs e)
         {
            
 
@@ -576,6 +577,8 @@ namespace TALBETO
             
      
 
+            // The button stays off until the load's wait below has ended.
+            metroButton3.Enabled = false;
             try
             {
 
@@ -597,7 +600,7 @@ namespace TALBETO
                 // After 700 ms, burn still being 0 means import0 has not reached the packet loop.
                 // The handshake has failed or is still running, and the transfer is treated as
                 // failed.
-                Thread.Sleep(700);
+                await Task.Delay(700);
 
                 if (burn == 0) {
                  
@@ -626,15 +629,16 @@ namespace TALBETO
 
                 label1.Text = "載入中";
 
-                // Watchdog on the UI thread: up to 200 ticks of 100 ms, about 20 seconds. The
-                // progress value follows the tick count, not the packets sent.
+                // Watchdog on the UI thread: up to 200 ticks of 100 ms, about 20 seconds, while the
+                // window goes on handling its messages. The progress value follows the tick count,
+                // not the packets sent.
                 for (int i = 0; i < 200; i++)
                 {
                     progressBar2.Visible = true;
                     progressBar2.Step = 20;
                     progressBar2.Value = i;
                 
-                    Thread.Sleep(100);
+                    await Task.Delay(100);
                     // l is how many ticks the device is behind the tick count. For example, at
                     // tick i = 10 with machstatus = 2, l = 8. That passes the first test (l > 4
                     // with machstatus < 3), and the transfer is reported as interrupted.
@@ -763,7 +767,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 32 && machstatus < 15)
+                    if (l > 32 && machstatus < 14)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -958,7 +962,8 @@ namespace TALBETO
                         return;
                     }
 
-                    if (l > 200)
+                    // The last tick without packet 64 answered ends the load as failed.
+                    if (i == 199)
                     {
                         label1.Text = "載入失敗";
 
@@ -987,6 +992,10 @@ namespace TALBETO
                 progressBar2.Visible = false;
 
                 return;
+            }
+            finally
+            {
+                metroButton3.Enabled = true;
             }
             progressBar2.Visible = false;
 

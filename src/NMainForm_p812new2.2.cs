@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.IO.Ports;
 using Newtonsoft.Json;
@@ -12,7 +13,7 @@ namespace TALBETO
     {
         /// <summary>
         /// Validates the TX field in three stages: the separator position at lengths that are
-        /// multiples of three, the last character against letters, and then the split into items,
+        /// multiples of three, every character against letters, and then the split into items,
         /// which sets the byte count in TXTID. Passing input enables both RX fields.
         /// </summary>
         private void metroTextBox1_Click(object sender, EventArgs e)
@@ -243,13 +244,10 @@ namespace TALBETO
             {
                 for (int i = 0; i < chars.Length; i++)
                 {
-                    // Only the last character typed is compared against letters, whatever the loop
-                    // index.
-                    checkenter = chars[chars.Length - 1].ToString();
-
-                    // When the last character is in letters, the two RX fields are enabled so they
-                    // can be filled once TX input is accepted.
-                    if (checkenter.IndexOfAny(letters) >= 0)
+                    // Every character is compared against letters, whatever the loop index. When
+                    // all are in letters, the two RX fields are enabled so they can be filled once
+                    // TX input is accepted.
+                    if (chars.All(c => letters.Contains(c)))
                     {
 
                         this.metroTextBox7.Enabled = true;
@@ -257,7 +255,7 @@ namespace TALBETO
                     }
                     else
                     {
-                        // A last character outside letters clears the TX field and resets its byte
+                        // A character outside letters clears the TX field and resets its byte
                         // count to zero.
                         newlblone.Text = "TX輸入錯誤字元";
                         metroTextBox1.Text = "";
@@ -280,17 +278,15 @@ namespace TALBETO
                 string[] paths1 = {};
                 string t1 = this.metroTextBox1.Text;
                 // checkstr ends up reflecting the last pass of this loop. Since every pass tests
-                // the same last character, all passes agree.
+                // the same characters, all passes agree.
                 for (int i = 0; i < chars.Length; i++)
                 {
-                    checkenter = chars[chars.Length - 1].ToString();
-
-                    if (checkenter.IndexOfAny(letters) >= 0)
+                    if (chars.All(c => letters.Contains(c)))
                     {
                         newlblone.Text = "";
                         this.metroTextBox7.Enabled = true;
                         this.metroTextBox8.Enabled = true;
-                        // A value of "0" means the last character passed, which allows the split
+                        // A value of "0" means the characters passed, which allows the split
                         // and count below.
                         checkstr = "0";
                     }
@@ -795,9 +791,9 @@ namespace TALBETO
         }
 
         /// <summary>
-        /// Checks the first RX field: the last character must be in letters, then it counts the
-        /// non-empty "-"-separated items within the RX length limit. A valid last character enables
-        /// the TX and second RX fields.
+        /// Checks the first RX field: every character must be in letters, then it counts the
+        /// non-empty "-"-separated items within the RX length limit. Valid characters enable the
+        /// TX and second RX fields.
         /// </summary>
         private void metroTextBox7_Click(object sender, EventArgs e)
         {
@@ -809,10 +805,8 @@ namespace TALBETO
             {
                 for (int i = 0; i < chars.Length; i++)
                 {
-                    // As in the TX check, only the last character is tested on every pass.
-                    checkenter = chars[chars.Length - 1].ToString();
-
-                    if (checkenter.IndexOfAny(letters) >= 0)
+                    // As in the TX check, every character is tested on every pass.
+                    if (chars.All(c => letters.Contains(c)))
                     {
                         newlblone.Text = "";
                         this.metroTextBox1.Enabled = true;
@@ -820,7 +814,7 @@ namespace TALBETO
                     }
                     else
                     {
-                        // An invalid last character clears this RX field and sets its count to
+                        // An invalid character clears this RX field and sets its count to
                         // zero, leaving the TX field as it is.
                         newlblone.Text = "RX輸入錯誤字元";
                         metroTextBox7.Text = "";
@@ -1016,7 +1010,7 @@ namespace TALBETO
 
         /// <summary>
         /// Checks the second RX field with the same rules and limit as the first, reporting through
-        /// RXTID2. A valid last character enables the TX and first RX fields.
+        /// RXTID2. Valid characters enable the TX and first RX fields.
         /// </summary>
         private void metroTextBox8_Click(object sender, EventArgs e)
         {
@@ -1027,10 +1021,8 @@ namespace TALBETO
             {
                 for (int i = 0; i < chars.Length; i++)
                 {
-                    // Only the last character is tested on every pass.
-                    checkenter = chars[chars.Length - 1].ToString();
-
-                    if (checkenter.IndexOfAny(letters) >= 0)
+                    // Every character is tested on every pass.
+                    if (chars.All(c => letters.Contains(c)))
                     {
                         newlblone.Text = "";
                         this.metroTextBox7.Enabled = true;
@@ -1038,7 +1030,7 @@ namespace TALBETO
                     }
                     else
                     {
-                        // An invalid last character clears only this field and its own count.
+                        // An invalid character clears only this field and its own count.
                         newlblone.Text = "RX2輸入錯誤字元";
                         metroTextBox8.Text = "";
                         RXTID2.Text = "0";

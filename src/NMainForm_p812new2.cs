@@ -11,6 +11,7 @@ namespace TALBETO
     using System.IO.Ports;
     using System.Runtime.CompilerServices;
     using System.Threading;
+    using System.Threading.Tasks;
     using System.Windows.Forms;
 
     public partial class NMainForm_p812new2 : MetroForm
@@ -225,6 +226,7 @@ namespace TALBETO
         {
             this.error_stg = "";
             this.burn = 0;
+            this.machstatus = 0;
             string str = (string)ob;
             char[] separator = new char[] { ',' };
             string[] strArray = str.Split(separator, StringSplitOptions.RemoveEmptyEntries);
@@ -394,9 +396,10 @@ namespace TALBETO
                         }
                     }
                     this.port.Write(this.data, 0, this.data.Length);
-                    // Each byte read counts as an acknowledgement of block j. machstatus follows
-                    // it so the UI watchdog can see progress. counter is reset per byte so timer1
-                    // restarts its count.
+                    // The reply to block j is read into a cleared buffer; once read, it counts as
+                    // the acknowledgement of block j. machstatus follows it so the UI watchdog can
+                    // see progress. counter is reset per byte so timer1 restarts its count.
+                    Array.Clear(this.data_receiver, 0, this.data_receiver.Length);
                     for (int num13 = 0; num13 < this.data_receiver.Length; num13++)
                     {
                         try
@@ -405,8 +408,8 @@ namespace TALBETO
                             this.data_receiver[num13] = (byte)this.port.ReadByte();
                             this.receiveString = System.BitConverter.ToString(this.data_receiver);
                             // The test runs on the whole receive buffer, not on the byte just
-                            // read. Once any "4F" has been received, later bytes pass the test. If
-                            // the first byte is not 4F, block j is rejected at once.
+                            // read. Once any "4F" of this reply has been received, later bytes pass
+                            // the test. If the first byte is not 4F, block j is rejected at once.
                             if (!this.receiveString.Contains("4F"))
                             {
                                 this.error_tag = "3";
@@ -414,7 +417,6 @@ namespace TALBETO
                                 this.port.Close();
                                 return;
                             }
-                            this.machstatus = j;
                         }
                         catch (EndOfStreamException exception)
                         {
@@ -422,6 +424,7 @@ namespace TALBETO
                             break;
                         }
                     }
+                    this.machstatus = j;
                     // burn only reaches 0x40 on the last loop pass, so the completion message
                     // appears once, after the final block is acknowledged.
                     if (this.burn == 0x40)
@@ -465,7 +468,7 @@ namespace TALBETO
             while (count++ < 10)
             {
                 Thread.Sleep(0x3e8);
-                this.label1.BeginInvoke((Action) (() => this.label1.Text = "Thread 1 Executed " + count + " times/r/n"));
+                this.label1.BeginInvoke((Action) (() => this.label1.Text = "Thread 1 Executed " + count + " times\r\n"));
                 Thread.Sleep(1);
             }
         }
@@ -482,7 +485,7 @@ namespace TALBETO
         {
         }
 
-        private void metroButton3_Click(object sender, EventArgs e)
+        private async void metroButton3_Click(object sender, EventArgs e)
         {
             string str = this.metroComboBox1.SelectedItem.ToString();
             // These are reference comparisons against string literals. They only match because the
@@ -532,6 +535,8 @@ namespace TALBETO
             {
                 return;
             }
+            // The button stays off until the load's wait below has ended.
+            this.metroButton3.Enabled = false;
             try
             {
                 Thread.Sleep(1);
@@ -546,19 +551,19 @@ namespace TALBETO
                 }
                 // A fixed 700 ms grace period. If import0 has not reached the block loop by then
                 // (burn is still 0), the else branch treats the load as failed.
-                Thread.Sleep(700);
+                await Task.Delay(700);
                 if (this.burn != 0)
                 {
                     this.label1.Text = "載入中";
-                    // The watchdog ticks 200 times at about 100 ms, so roughly 20 s in all,
-                    // blocking the UI thread. progressBar2 must have a Maximum of at least 199, or
+                    // The watchdog ticks 200 times at about 100 ms, so roughly 20 s in all, while
+                    // the window goes on handling its messages. progressBar2 must have a Maximum of at least 199, or
                     // setting Value throws and the outer catch hides the bar.
                     for (int j = 0; j < 200; j++)
                     {
                         this.progressBar2.Visible = true;
                         this.progressBar2.Step = 20;
                         this.progressBar2.Value = j;
-                        Thread.Sleep(100);
+                        await Task.Delay(100);
                         // num3 is how far the UI tick has got ahead of the last acknowledged
                         // block. Each rule pairs a lead with a minimum block number. For example,
                         // at tick 20 with machstatus 2, num3 = 18 > 4 and 2 < 3, so the transfer
@@ -668,7 +673,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x20) && (this.machstatus < 15))
+                        if ((num3 > 0x20) && (this.machstatus < 14))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -826,7 +831,8 @@ namespace TALBETO
                             }
                             return;
                         }
-                        if (num3 > 200)
+                        // The last tick without block 0x40 acknowledged ends the load as failed.
+                        if (j == 199)
                         {
                             this.label1.Text = "載入失敗";
                             try
@@ -870,6 +876,10 @@ namespace TALBETO
             {
                 this.progressBar2.Visible = false;
                 return;
+            }
+            finally
+            {
+                this.metroButton3.Enabled = true;
             }
             this.progressBar2.Visible = false;
         }

@@ -9,10 +9,9 @@ namespace TALBETO
     {
         /// <summary>
         /// Checks the TX string one character at a time. While the text stays valid, it refreshes
-        /// the byte count in TXTID and enables metroTextBox7 and metroTextBox8. Only the last
-        /// character is inspected, so earlier characters count as checked only if this runs after
-        /// each character is added. Text that arrives in one step is judged by its final character
-        /// alone.
+        /// the byte count in TXTID and enables metroTextBox7 and metroTextBox8. The last character
+        /// is inspected first, then every earlier one against the layout, so text that arrives in
+        /// one step is judged whole.
         /// </summary>
         private void metroTextBox1_Click(object sender, EventArgs e)
         {
@@ -103,6 +102,13 @@ namespace TALBETO
             {
                 this.newlblone.Text = "";
                 msgstatus = "";
+            }
+
+            // The characters before the last one are held to the same layout.
+            if (!PanelTables.FollowsLayout(metroTextBox1.Text, letters))
+            {
+                this.newlblone.Text = "TX輸入格式錯誤,請重新輸入";
+                msgstatus = "1";
             }
 
             // msgstatus is "" only when the latest check passed, and "1" marks a rejected
@@ -562,8 +568,14 @@ namespace TALBETO
                 msgstatus = "";
             }
 
-            // "" means the last character passed. Each branch above keeps newlblone and msgstatus
-            // in step.
+            // The characters before the last one are held to the same layout.
+            if (!PanelTables.FollowsLayout(metroTextBox7.Text, letters))
+            {
+                this.newlblone.Text = "RX輸入格式錯誤,請重新輸入";
+                msgstatus = "1";
+            }
+
+            // "" means the text passed. Each branch above keeps newlblone and msgstatus in step.
             if (msgstatus == "")
             {
 

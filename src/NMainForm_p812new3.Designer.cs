@@ -73,6 +73,11 @@ namespace TALBETO
 				newlblone.Text="";
 	            error1="";
             }
+			if(!PanelTables.FollowsLayout(metroTextBox8.Text, letters))
+			{
+				newlblone.Text="RX2輸入格式錯誤,請重新輸入";
+				error1="1";
+			}
             if(error1=="")
 			{
 				metroTextBox8.Select(metroTextBox8.Text.Length, (metroTextBox8.Text.Length-1));

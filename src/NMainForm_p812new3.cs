@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO.Ports;
 using System.Net;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using System.IO;
@@ -258,6 +259,7 @@ namespace TALBETO
         {
              error_stg = "";
              burn = 0;
+             machstatus = 0;
             string msg = (string)ob;
             string[] array = msg.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             string[] com = new string[2];
@@ -395,6 +397,7 @@ namespace TALBETO
                     }
                     port.Write(data, 0, data.Length);
                     //----------------------------------Receive data---------------------
+                    Array.Clear(data_receiver, 0, data_receiver.Length);
                     for (int p = 0; p < data_receiver.Length; p++)
                     {
                         try
@@ -409,8 +412,6 @@ namespace TALBETO
                                 port.Close();
                                 return;
                             }
-                            
-                            machstatus = i;
                         }
                         catch (System.IO.EndOfStreamException ex)
                         {
@@ -418,6 +419,7 @@ namespace TALBETO
                             break;
                         }
                     }
+                    machstatus = i;
                     if (burn == 64)
                         {
                             MessageBox.Show("載入完成");                            
@@ -458,7 +460,7 @@ namespace TALBETO
             while (count++ < 10)
             {
                 Thread.Sleep(1000);
-                label1.BeginInvoke(new Action(() => label1.Text = "Thread 1 Executed " + count + " times/r/n"));
+                label1.BeginInvoke(new Action(() => label1.Text = "Thread 1 Executed " + count + " times\r\n"));
                 Thread.Sleep(1);
             }
         }
@@ -472,7 +474,7 @@ namespace TALBETO
         }
         #endregion
         #region button
-        private void metroButton3_Click(object sender, EventArgs e)
+        private async void metroButton3_Click(object sender, EventArgs e)
         {
             string title = this.metroComboBox1.SelectedItem.ToString();
             if ((string)metroComboBox2.SelectedItem == "1X1")
@@ -518,6 +520,7 @@ namespace TALBETO
                 return;
             }
 
+            metroButton3.Enabled = false;
             try
             {
                 Thread.Sleep(1);
@@ -535,7 +538,7 @@ namespace TALBETO
                 {
                     t.Start(SelComPort.SelectedItem.ToString() + "," + metroComboBox1.SelectedItem.ToString());
                 }
-                Thread.Sleep(700);
+                await Task.Delay(700);
 
                 if (burn == 0)
                 {
@@ -562,7 +565,7 @@ namespace TALBETO
                     progressBar2.Visible = true;
                     progressBar2.Step = 20;
                     progressBar2.Value = i2;
-                    Thread.Sleep(100);
+                    await Task.Delay(100);
                     int stand;
                     stand = i2 - machstatus;
                     if (stand > 4 && machstatus < 3)
@@ -664,7 +667,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 32 && machstatus < 15)
+                    if (stand > 32 && machstatus < 14)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -821,7 +824,7 @@ namespace TALBETO
                         return;
                     }
                     
-                    if (stand > 200)
+                    if (i2 == 199)
                     {
                         this.label1.Text = "載入失敗";
                         try
@@ -845,6 +848,10 @@ namespace TALBETO
                 progressBar2.Visible = false;
                 
                 return;
+            }
+            finally
+            {
+                metroButton3.Enabled = true;
             }
             progressBar2.Visible = false;
 

@@ -57,6 +57,15 @@ namespace TALBETO
         }
 
         /// <summary>
+        /// True when each character of the code stands where the "XX-XX-..." layout puts it: a dash
+        /// in every third place, a character of letters in the others.
+        /// </summary>
+        public static bool FollowsLayout(string code, char[] letters)
+        {
+            return code.Select((c, i) => i % 3 == 2 ? c == '-' : letters.Contains(c)).All(fits => fits);
+        }
+
+        /// <summary>
         /// Writes the table to path as JSON: an array holding one array of cell texts per row.
         /// </summary>
         public static bool WriteFile(DataGridView table, string path)

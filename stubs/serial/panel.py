@@ -1,13 +1,16 @@
 #!/usr/bin/env python3
 # Stand-in for the real panel device, which is not available here.
-# Usage: python3 panel.py DEVICE MODEL RECORD
+# Usage: python3 panel.py DEVICE MODEL RECORD [FRAMES]
 # Answers a read request (0A AA A0 17 0D FE ...) with its 110-byte setup block and
 # each 116-byte data frame (0A AA A0 17 0D F4 ...) with 8 bytes starting 4F. Frame 64
 # after a read request becomes the new setup block. What it got is kept in RECORD (JSON).
+# With FRAMES, it stalls as a failing panel does: it answers only that many frames after
+# a read request, then stays silent.
 import json, os, select, signal, sys, time, tty
 
 HEAD = bytes.fromhex("0AAAA0170D")
 dev, model, record = sys.argv[1:4]
+answered = int(sys.argv[4]) if len(sys.argv) > 4 else None
 setup = bytearray(b"\xff" * 110)
 setup[0] = 0x3F                               # status byte the program looks for
 setup[2:12] = b"WDH C-" + model.encode()[:4]  # model signature
@@ -60,7 +63,8 @@ while True:
             count += 1
             if count == 64:
                 setup = bytearray(frame[6:116])
-            send(fd, b"\x4f" + bytes(7), len(frame))
+            if answered is None or count <= answered:
+                send(fd, b"\x4f" + bytes(7), len(frame))
             save()
         elif len(buf) > 5 and buf[5] == 0xFE and quiet:
             got, buf, count, reads = len(buf), b"", 0, reads + 1

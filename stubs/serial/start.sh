@@ -1,7 +1,8 @@
 #!/bin/bash
 # Stand-in for a real serial cable with the panel device on its far end (neither is
 # available here): a socat pseudo-terminal pair, panel.py on one end, the program's
-# port on the other. Usage: start.sh [MODEL] [PORT]   |   start.sh stop [PORT]
+# port on the other. Usage: start.sh [MODEL] [PORT] [FRAMES]   |   start.sh stop [PORT]
+# FRAMES: the panel answers only that many frames of a load, then stalls.
 here=$(cd "$(dirname "$0")" && pwd)
 if [ "$1" = stop ]; then
 	port=${2:-/dev/ttyUSB7}; base=/tmp/panel-$(basename "$port")
@@ -18,6 +19,6 @@ socat pty,raw,echo=0,link="$port" pty,raw,echo=0,link="$base" >"$base.log" 2>&1 
 s=$!
 for i in $(seq 50); do [ -e "$port" ] && [ -e "$base" ] && break; sleep 0.1; done
 [ -e "$port" ] && [ -e "$base" ] || { kill $s; echo "socat did not start" >&2; exit 1; }
-python3 "$here/panel.py" "$base" "$model" "$base.json" >>"$base.log" 2>&1 &
+python3 "$here/panel.py" "$base" "$model" "$base.json" $3 >>"$base.log" 2>&1 &
 echo "$s $!" >"$base.pids"
 echo "Panel $model on $port. Start the program with LD_PRELOAD=$here/modemlines.so and choose $port."

@@ -55,10 +55,14 @@ namespace TALBETO.Tests
             using (var w = Prepare(argument, panel, "P112", "2X2"))
             using (var dialogs = LoadDialogs())
             {
+                var label = w.Get<Label>("label1");
                 w.Get<DataGridView>("dataGridView2").Rows[4].Cells[10].Value = "5a";
                 w.Get<Button>("metroButton3").PerformClick();
 
-                Assert.Equal("載入完成", w.Get<Label>("label1").Text);
+                // The window goes on answering while the frames go out, and shows the load.
+                w.RunUntil(() => label.Text == "載入中");
+                Assert.True(panel.Record["frames"].Count() < 64);
+                w.RunUntil(() => label.Text == "載入完成");
                 var frames = panel.Record["frames"].Select(f => ((string)f).Split(' ')).ToArray();
                 Assert.Equal(64, frames.Length);
                 for (int i = 0; i < 63; i++)
@@ -81,29 +85,88 @@ namespace TALBETO.Tests
             {
                 var setup = (string)panel.Record["setup"];
                 w.Get<DataGridView>("dataGridView1").Rows[0].Cells[7].Value = "12";
-                w.Get<Button>("metroButton3").PerformClick();
+                w.Load("載入完成");
 
-                Assert.Equal("載入完成", w.Get<Label>("label1").Text);
-                dialogs.Release();
+                dialogs.Release("載入完成");
                 var frames = panel.Record["frames"].Select(f => (string)f).ToArray();
                 Assert.Equal(string.Join(" ", Frame(w, "dataGridView1", 0)), frames[0]);
                 Assert.Equal("0A AA A0 17 0D F4 " + setup, frames[63]);
             }
         }
 
-        [Fact]
-        public void LoadOfTheWrongModelSendsNoFrame()
+        [Theory]
+        [InlineData("p812")]
+        [InlineData("p812new")]
+        [InlineData("p812new2")]
+        [InlineData("p812new3")]
+        public void LoadOfTheWrongModelSendsNoFrame(string argument)
         {
             using (var panel = new Panel("9821"))
-            using (var w = Prepare("p812new3", panel, "P112", "1X1"))
+            using (var w = Prepare(argument, panel, "P112", "1X1"))
             using (var dialogs = LoadDialogs())
             {
-                w.Get<Button>("metroButton3").PerformClick();
+                w.Load("載入失敗");
 
-                Assert.Equal("載入失敗", w.Get<Label>("label1").Text);
                 AnswerAndClose(w, dialogs);
                 Assert.Equal(new[] { "請確認硬體後確定", "版本錯誤", "載入失敗", "Do you want to save changes to your text?", "是否關閉程式?" }, dialogs.Texts);
                 Assert.Empty(panel.Record["frames"]);
+            }
+        }
+
+        [Theory]
+        [InlineData("2019")]
+        [InlineData("p812")]
+        [InlineData("p812new")]
+        [InlineData("p812new2")]
+        [InlineData("p812new3")]
+        public void LoadOfAPanelThatStallsLateFails(string argument)
+        {
+            using (var panel = new Panel("P112", frames: 56))
+            using (var w = Prepare(argument, panel, "P112", "1X1"))
+            using (var dialogs = new Dialogs())
+            {
+                w.Load("載入失敗");
+
+                Assert.Equal(57, panel.Record["frames"].Count());
+
+                // The worker, still waiting for the 57th answer, ends with the cable's loss.
+                panel.Dispose();
+                w.RunUntil(() => w.Get<int>("burn") == 0);
+                Assert.Equal(new[] { "請確認硬體後確定" }, dialogs.Texts);
+            }
+        }
+
+        [Theory]
+        [InlineData("2019")]
+        [InlineData("p812")]
+        [InlineData("p812new")]
+        [InlineData("p812new2")]
+        [InlineData("p812new3")]
+        public void LoadAfterALoadWatchesItsOwnFrames(string argument)
+        {
+            var panel = new Panel("P112");
+            try
+            {
+                using (var w = Prepare(argument, panel, "P112", "1X1"))
+                using (var dialogs = new Dialogs())
+                {
+                    w.Load("載入完成");
+                    dialogs.Release("載入完成");
+
+                    // The panel, started again, answers no frame of the next load.
+                    panel.Dispose();
+                    panel = new Panel("P112", frames: 0);
+                    w.Get<Button>("metroButton3").PerformClick();
+                    w.RunUntil(() => dialogs.Texts.Contains("硬體中斷"));
+                    Assert.Equal("載入中", w.Get<Label>("label1").Text);
+
+                    panel.Dispose();
+                    w.RunUntil(() => w.Get<int>("burn") == 0);
+                }
+            }
+            finally
+            {
+                panel.Dispose();
             }
         }
 
@@ -122,10 +185,9 @@ namespace TALBETO.Tests
                 using (var dialogs = new Dialogs())
                 {
                     w.Choose("SelComPort", "/dev/ttyUSB8");
-                    w.Get<Button>("metroButton3").PerformClick();
+                    w.Load("載入失敗");
 
                     Assert.Contains("載入失敗", dialogs.Texts);
-                    Assert.Equal("載入失敗", w.Get<Label>("label1").Text);
                     w.Choose("metroComboBox1", "P812");
                     Assert.Equal(8, w.Get<ComboBox>("metroComboBox2").Items.Count);
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using Newtonsoft.Json.Linq;
 
 namespace TALBETO.Tests
@@ -11,10 +12,21 @@ namespace TALBETO.Tests
     {
         public readonly string Port;
 
-        public Panel(string model, string port = "/dev/ttyUSB7")
+        /// <param name="frames">How many frames of a load the panel answers before it stalls.</param>
+        public Panel(string model, string port = "/dev/ttyUSB7", int frames = 64)
         {
             Port = port;
-            Root.Run("bash", "stubs/serial/start.sh " + model + " " + port);
+            Root.Run("bash", "stubs/serial/start.sh " + model + " " + port + " " + frames);
+            // The panel writes its record once its end of the line is set up.
+            while (!File.Exists(RecordPath))
+            {
+                Thread.Sleep(20);
+            }
+        }
+
+        string RecordPath
+        {
+            get { return "/tmp/panel-" + Path.GetFileName(Port) + ".json"; }
         }
 
         /// <summary>
@@ -22,7 +34,7 @@ namespace TALBETO.Tests
         /// </summary>
         public JObject Record
         {
-            get { return JObject.Parse(File.ReadAllText("/tmp/panel-" + Path.GetFileName(Port) + ".json")); }
+            get { return JObject.Parse(File.ReadAllText(RecordPath)); }
         }
 
         public void Dispose()

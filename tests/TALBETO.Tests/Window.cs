@@ -25,6 +25,7 @@ namespace TALBETO.Tests
             var program = typeof(NMainForm_2019).Assembly.GetType("TALBETO.Program");
             Form = (Form)program.GetMethod("OpenWindow").Invoke(null, new object[] { name });
             Form.Show();
+            SynchronizationContext.SetSynchronizationContext(new WindowContext(Form));
         }
 
         public T Get<T>(string member)
@@ -45,6 +46,29 @@ namespace TALBETO.Tests
             typeof(Control).GetMethod("OnClick", Members).Invoke(Get<Control>(control), new object[] { EventArgs.Empty });
         }
 
+        /// <summary>
+        /// Lets the window handle its messages, as Application.Run does for a user, until the
+        /// condition holds or 30 seconds have passed.
+        /// </summary>
+        public void RunUntil(Func<bool> condition)
+        {
+            for (int i = 0; i < 3000 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(condition());
+        }
+
+        /// <summary>
+        /// Presses 開始載入 and lets the window run until its label tells the load's outcome.
+        /// </summary>
+        public void Load(string outcome)
+        {
+            Get<Button>("metroButton3").PerformClick();
+            RunUntil(() => Get<Label>("label1").Text == outcome);
+        }
+
         public void Choose(string comboBox, string item)
         {
             var box = Get<ComboBox>(comboBox);
@@ -55,6 +79,26 @@ namespace TALBETO.Tests
         public void Dispose()
         {
             Form.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Hands what the window awaits back to the window's thread, as the program's one UI thread
+    /// gets it under Application.Run. Mono's own context posts to the first thread that made one,
+    /// and xunit runs the tests on several.
+    /// </summary>
+    sealed class WindowContext : SynchronizationContext
+    {
+        readonly Control window;
+
+        public WindowContext(Control window)
+        {
+            this.window = window;
+        }
+
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            window.BeginInvoke(d, state);
         }
     }
 

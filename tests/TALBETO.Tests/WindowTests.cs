@@ -48,6 +48,11 @@ namespace TALBETO.Tests
                 w.Click(box);
                 Assert.Equal("", label.Text);
 
+                // Pasted in one step: a wrong character before the last one counts too.
+                text.Text = "0G-1B";
+                w.Click(box);
+                Assert.Equal(message, label.Text);
+
                 text.Text = "0A-1B-2C";
                 w.Click(box);
                 Assert.Equal("", label.Text);
