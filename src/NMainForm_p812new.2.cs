@@ -18,7 +18,6 @@ namespace TALBETO
         /// </summary>
         private void metroTextBox1_Click(object sender, EventArgs e)
         {
-            string outs = "";
             string[] TXOUT = new string[0];
             string t1 = this.metroTextBox1.Text;
             // This flag is not read later in this method; errorMsgTrue is what gates the split.
@@ -229,7 +228,6 @@ namespace TALBETO
                         this.metroTextBox1.Text = "";
                         TXTID.Text = "0";
                         newlblone.Text = "TX輸入錯誤字元";
-                        outs = "1";
                         return;
                     }
                 }
@@ -652,7 +650,6 @@ namespace TALBETO
         /// </summary>
         private void metroTextBox7_Click(object sender, EventArgs e)
         {
-            string outs = "";
             char[] character = this.metroTextBox7.Text.ToCharArray();
             if (character.Length > 0)
             {
@@ -836,7 +833,6 @@ namespace TALBETO
         /// </summary>
         private void metroTextBox8_Click(object sender, EventArgs e)
         {
-            string outs = "";
             char[] character = this.metroTextBox8.Text.ToCharArray();
             if (character.Length > 0)
             {

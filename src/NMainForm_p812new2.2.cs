@@ -18,7 +18,6 @@ namespace TALBETO
         /// </summary>
         private void metroTextBox1_Click(object sender, EventArgs e)
         {
-            string checkenter = "";
             string[] paths = new String[] { };
 
             // buffertext keeps the text as typed, for the split that follows the separator check.
@@ -229,7 +228,6 @@ namespace TALBETO
                         this.metroTextBox1.Text = "";
                         TXTID.Text = "0";
                         newlblone.Text = "TX輸入錯誤字元";
-                        checkenter = "1";
                         return;
                     }
                 }
@@ -798,7 +796,6 @@ namespace TALBETO
         private void metroTextBox7_Click(object sender, EventArgs e)
         {
 
-            string checkenter = "";
             var chars = this.metroTextBox7.Text.ToCharArray();
             var inputE = false;
             if (chars.Length != 0)
@@ -1014,7 +1011,6 @@ namespace TALBETO
         /// </summary>
         private void metroTextBox8_Click(object sender, EventArgs e)
         {
-            string checkenter = "";
             var chars = this.metroTextBox8.Text.ToCharArray();
             var inputE = false;
             if (chars.Length != 0)
