@@ -19,6 +19,10 @@ socat pty,raw,echo=0,link="$port" pty,raw,echo=0,link="$base" >"$base.log" 2>&1 
 s=$!
 for i in $(seq 50); do [ -e "$port" ] && [ -e "$base" ] && break; sleep 0.1; done
 [ -e "$port" ] && [ -e "$base" ] || { kill $s; echo "socat did not start" >&2; exit 1; }
+rm -f "$base.json"
 python3 "$here/panel.py" "$base" "$model" "$base.json" $3 >>"$base.log" 2>&1 &
 echo "$s $!" >"$base.pids"
+# panel.py writes its record once its end is set up; what comes before that is flushed.
+for i in $(seq 50); do [ -e "$base.json" ] && break; sleep 0.1; done
+[ -e "$base.json" ] || { echo "panel.py did not start" >&2; exit 1; }
 echo "Panel $model on $port. Start the program with LD_PRELOAD=$here/modemlines.so and choose $port."

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using Newtonsoft.Json.Linq;
 
 namespace TALBETO.Tests
@@ -17,16 +16,6 @@ namespace TALBETO.Tests
         {
             Port = port;
             Root.Run("bash", "stubs/serial/start.sh " + model + " " + port + " " + frames);
-            // The panel writes its record once its end of the line is set up.
-            while (!File.Exists(RecordPath))
-            {
-                Thread.Sleep(20);
-            }
-        }
-
-        string RecordPath
-        {
-            get { return "/tmp/panel-" + Path.GetFileName(Port) + ".json"; }
         }
 
         /// <summary>
@@ -34,7 +23,7 @@ namespace TALBETO.Tests
         /// </summary>
         public JObject Record
         {
-            get { return JObject.Parse(File.ReadAllText(RecordPath)); }
+            get { return JObject.Parse(File.ReadAllText("/tmp/panel-" + Path.GetFileName(Port) + ".json")); }
         }
 
         public void Dispose()
