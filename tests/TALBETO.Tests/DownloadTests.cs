@@ -131,7 +131,7 @@ namespace TALBETO.Tests
 
                 // The worker, still waiting for the 57th answer, ends with the cable's loss.
                 panel.Dispose();
-                w.RunUntil(() => w.Get<int>("burn") == 0);
+                w.RunUntilTheWorkerEnds();
                 Assert.Equal(new[] { "請確認硬體後確定" }, dialogs.Texts);
             }
         }
@@ -161,7 +161,7 @@ namespace TALBETO.Tests
                     Assert.Equal("載入中", w.Get<Label>("label1").Text);
 
                     panel.Dispose();
-                    w.RunUntil(() => w.Get<int>("burn") == 0);
+                    w.RunUntilTheWorkerEnds();
                 }
             }
             finally

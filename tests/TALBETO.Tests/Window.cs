@@ -61,6 +61,21 @@ namespace TALBETO.Tests
         }
 
         /// <summary>
+        /// Lets the window run until its load worker has ended, once the cable is gone. Under
+        /// Mono, a worker blocked in ReadByte on a port that the window closed polls that
+        /// descriptor's number again only after a signal, such as a collection's; until then
+        /// it waits on whatever file has taken the number since.
+        /// </summary>
+        public void RunUntilTheWorkerEnds()
+        {
+            RunUntil(() =>
+            {
+                GC.Collect();
+                return Get<int>("burn") == 0;
+            });
+        }
+
+        /// <summary>
         /// Presses 開始載入 and lets the window run until its label tells the load's outcome.
         /// </summary>
         public void Load(string outcome)
