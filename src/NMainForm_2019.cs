@@ -150,7 +150,7 @@ namespace TALBETO
 						saveFileDialog1.FileName = FileName;
 						if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
 						{
-							String saveRet = WriteFile(saveFileDialog1.FileName).ToString().ToUpper();
+							WriteFile(saveFileDialog1.FileName);
 							savestatus = "1";
 						}
 					}
@@ -158,7 +158,7 @@ namespace TALBETO
 			}
 		}
 
-		private void NMainForm_p812_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void NMainForm_2019_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
 			if (MessageBox.Show("Do you want to save changes to your text?", "GALMERIA Panel Editor", MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{

@@ -113,7 +113,7 @@ namespace TALBETO
                         if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
                         {
 
-                            String selecpath1 = WriteFile(saveFileDialog1.FileName).ToString().ToUpper();
+                            WriteFile(saveFileDialog1.FileName);
                             savestatus = "1";
                         }
 
@@ -124,7 +124,7 @@ namespace TALBETO
             }
         }
 
-        private void NMainForm_p812_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void NMainForm_p812new_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
 
             DialogResult r = MessageBox.Show("Do you want to save changes to your text?", "WDH Panel Editor", MessageBoxButtons.YesNo);

@@ -148,7 +148,7 @@ namespace TALBETO
                         {
                             // The file is written only after the dialog returns OK. Cancelling
                             // still lets the form close without saving.
-                            this.WriteFile(this.saveFileDialog1.FileName).ToString().ToUpper();
+                            this.WriteFile(this.saveFileDialog1.FileName);
                             this.savestatus = "1";
                         }
                     }
@@ -156,7 +156,7 @@ namespace TALBETO
             }
         }
 
-        private void NMainForm_p812_Closing(object sender, CancelEventArgs e)
+        private void NMainForm_p812new2_Closing(object sender, CancelEventArgs e)
         {
             // Answering Yes cancels the close. Any other answer lets it go on.
             if (MessageBox.Show("Do you want to save changes to your text?", "GALMERIA Panel Editor", MessageBoxButtons.YesNo) == DialogResult.Yes)

@@ -440,7 +440,7 @@ namespace TALBETO
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "NMainForm_p812new3";
             this.Text = "WDH Panel Editor";
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.NMainForm_p812_Closing);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.NMainForm_p812new3_Closing);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.memberFormClosing);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();

@@ -178,7 +178,7 @@ namespace TALBETO
                         saveFileDialog1.FileName = this.FileName;
                         if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
                         {
-                            string code = this.WriteFile(saveFileDialog1.FileName).ToString().ToUpper();
+                            this.WriteFile(saveFileDialog1.FileName);
 
                             savestatus = "1";
                         }
@@ -187,7 +187,7 @@ namespace TALBETO
             }
         }
 
-        private void NMainForm_p812_Closing(object sender, CancelEventArgs e)
+        private void NMainForm_p812new3_Closing(object sender, CancelEventArgs e)
         {
             if (MessageBox.Show("Do you want to save changes to your text?", "WDH Panel Editor",
               MessageBoxButtons.YesNo) == DialogResult.Yes)
