@@ -233,50 +233,44 @@ namespace TALBETO
 			burn = 0;
 			machstatus = 0;
 			string param = (string)ob;
-			// The parameter is "port,model". varr has room for two parts, so a third
+			// The parameter is "port,model". portAndModel has room for two parts, so a third
 			// comma-separated part throws.
-			string[] getport = param.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-			string[] varr = new string[2];
-			for (int n = 0; n < getport.Length; n++)
+			string[] parts = param.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+			string[] portAndModel = new string[2];
+			for (int n = 0; n < parts.Length; n++)
 			{
-				varr[n] = getport[n].ToString();
+				portAndModel[n] = parts[n];
 			}
 
-			string so = varr[1].ToString();
+			string model = portAndModel[1].ToString();
 
 			try
 			{
 				// The device link is 19200 baud, 8 data bits, no parity, one stop bit. The port is
 				// opened again for the frame transfer below.
-				port = new SerialPort(varr[0], 19200, Parity.None, 8, StopBits.One);
+				port = new SerialPort(portAndModel[0], 19200, Parity.None, 8, StopBits.One);
 				port.Open();
 
-				string data11 = "0A AA A0 17 0D FE 00 52 45 41 44 2D 45 40 FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF";
+				string readRequest = "0A AA A0 17 0D FE 00 52 45 41 44 2D 45 40 FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF";
 
-				string[] hexArray = data11.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				string[] requestHex = readRequest.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
-				byte[] data1 = new byte[hexArray.Length];
-				string xi = "";
+				byte[] requestBytes = new byte[requestHex.Length];
 
-				for (int i = 0; i < hexArray.Length; i++)
+				for (int i = 0; i < requestHex.Length; i++)
 				{
-					data1[i] = byte.Parse(hexArray[i], System.Globalization.NumberStyles.AllowHexSpecifier);
-					xi = xi + hexArray[i].ToString() + "-";
+					requestBytes[i] = byte.Parse(requestHex[i], System.Globalization.NumberStyles.AllowHexSpecifier);
 				}
-				port.Write(data1, 0, data1.Length);
+				port.Write(requestBytes, 0, requestBytes.Length);
 
 				// This gives the device 50 ms to answer before the blocking byte reads.
 				System.Threading.Thread.Sleep(50);
-
-				string ris;
-				ris = String.Empty;
 
 				for (int i = 0; i < data_receiver1.Length; i++)
 				{
 					try
 					{
 						data_receiver1[i] = (byte)port.ReadByte();
-						ris = data_receiver1[i].ToString();
 					}
 					catch (IOException)
 					{
@@ -287,27 +281,25 @@ namespace TALBETO
 				receiveString = BitConverter.ToString(data_receiver1);
 
 				// The six prefix bytes, together with the reply, make up the 116 tokens that frame
-				// 64 reads from model_row or model_row1.
+				// 64 reads from replyHex or patchedHex.
 				rparser = "0A-AA-A0-17-0D-F4-" + receiveString;
-				int offile3 = 84;
-				int lenet3 = 143;
-				string rep3;
+				int layoutStart = 84;
+				int layoutLength = 143;
+				string oldLayout;
 				// rparser starts with an 18-character prefix ("0A-AA-A0-17-0D-F4-"), then the
 				// reply in BitConverter's "XX-" form, 3 characters per byte. Offset 84 is byte 28
 				// of the combined sequence, which is byte 22 of the reply. Length 143 covers 48
 				// bytes (48 * 3 - 1). Each replacestr is also 48 dash-separated bytes, so rparser2
 				// keeps the same byte count.
-				rep3 = rparser.Substring(offile3, lenet3);
-				int sizedata = rparser.Length;
-				// string.Replace swaps every occurrence of rep3 and is case-sensitive, and
+				oldLayout = rparser.Substring(layoutStart, layoutLength);
+				// string.Replace swaps every occurrence of oldLayout and is case-sensitive, and
 				// replacestr is lowercase. A later byte.Parse with AllowHexSpecifier accepts
 				// either case.
-				rparser2 = rparser.Replace(rep3, replacestr);
-				int rdata2 = rparser2.Length;
+				rparser2 = rparser.Replace(oldLayout, replacestr);
 
 				// A missing "3F" only sets error_tag to "1". The transfer still goes on.
-				bool eror = rparser.Contains("3F");
-				if (!eror)
+				bool has3F = rparser.Contains("3F");
+				if (!has3F)
 				{
 					error_tag = "1";
 
@@ -316,7 +308,7 @@ namespace TALBETO
 				bool model_check = false;
 				// P112 and P812 are checked against the reply after the layout bytes are swapped
 				// in. Every other model is checked against the raw reply.
-				if (so == "P112" || so == "P812")
+				if (model == "P112" || model == "P812")
 				{
 					model_check = rparser2.Contains("57-44-48-20-43-2D-50-31-31-32");
 				}
@@ -352,7 +344,7 @@ namespace TALBETO
 
 			try
             {
-				port = new SerialPort(varr[0], 19200, Parity.None, 8, StopBits.One);
+				port = new SerialPort(portAndModel[0], 19200, Parity.None, 8, StopBits.One);
 				port.Open();
 
 				// The transfer sends 64 frames. Frames 1 to 63 come from the grid rows: 115 parsed
@@ -365,49 +357,44 @@ namespace TALBETO
 					// decide whether the transfer has started.
 					burn = i;
 
-					string reas = "";
+					string row = "";
 
-					if (so == "P112" || so == "P812")
+					if (model == "P112" || model == "P812")
 					{
-						reas = ReadDataGridp112(i).TrimEnd();
+						row = ReadDataGridp112(i).TrimEnd();
 					}
 					else
 					{
-						reas = ReadDataGrid(i).TrimEnd();
+						row = ReadDataGrid(i).TrimEnd();
 					}
 
-					string[] hexArray1 = reas.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-
-					byte[] data1_receiver1 = new byte[hexArray1.Length];
+					string[] rowHex = row.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
 					if (i < 64)
 					{
 						for (int ix = 0; ix < 115; ix++)
 						{
-							data[ix] = byte.Parse(hexArray1[ix], System.Globalization.NumberStyles.AllowHexSpecifier);
+							data[ix] = byte.Parse(rowHex[ix], System.Globalization.NumberStyles.AllowHexSpecifier);
 							data[115] = byte.Parse("FF", System.Globalization.NumberStyles.AllowHexSpecifier);
 						}
 					}
-					var model_cmp = rparser;
 					
-					var model_cmp1 = rparser2;
-
-					string[] model_row = model_cmp.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
-					string[] model_row1 = model_cmp1.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+					string[] replyHex = rparser.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+					string[] patchedHex = rparser2.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
 					if (i == 64)
 					{
-						if (so == "P112" || so == "P812")
+						if (model == "P112" || model == "P812")
 						{
 							for (int ix = 0; ix < 116; ix++)
 							{
-								data[ix] = byte.Parse(model_row1[ix], System.Globalization.NumberStyles.AllowHexSpecifier);
+								data[ix] = byte.Parse(patchedHex[ix], System.Globalization.NumberStyles.AllowHexSpecifier);
 							}
 						}
 						else
 						{
 							for (int ix = 0; ix < 116; ix++)
 							{
-								data[ix] = byte.Parse(model_row[ix], System.Globalization.NumberStyles.AllowHexSpecifier);
+								data[ix] = byte.Parse(replyHex[ix], System.Globalization.NumberStyles.AllowHexSpecifier);
 							}
 						}
 					}
@@ -429,8 +416,8 @@ namespace TALBETO
 							data_receiver[r] = (byte)port.ReadByte();
 							receiveString = BitConverter.ToString(data_receiver);
 
-							Boolean hem = receiveString.Contains("4F");
-							if (!hem)
+							Boolean has4F = receiveString.Contains("4F");
+							if (!has4F)
 							{
 								error_tag = "3";
 								MessageBox.Show("回傳錯誤");
@@ -569,13 +556,13 @@ namespace TALBETO
 			{
 				System.Threading.Thread.Sleep(1);
 
-				ParameterizedThreadStart showqw = new ParameterizedThreadStart(import0);
+				ParameterizedThreadStart start = new ParameterizedThreadStart(import0);
 
-				ParameterizedThreadStart mmmy4 = new ParameterizedThreadStart(testThread2);
-				Thread[] workers1 = new Thread[2];
-				workers1[0] = new Thread(showqw);
-				workers1[1] = new Thread(mmmy4);
-				foreach (Thread worker in workers1)
+				ParameterizedThreadStart start2 = new ParameterizedThreadStart(testThread2);
+				Thread[] threads = new Thread[2];
+				threads[0] = new Thread(start);
+				threads[1] = new Thread(start2);
+				foreach (Thread worker in threads)
 				{
 					// Both threads get the same "COMx,model" string. Only import0 uses it.
 					worker.Start(SelComPort.SelectedItem.ToString() + "," + metroComboBox1.SelectedItem.ToString());
@@ -609,9 +596,9 @@ namespace TALBETO
 					label1.Text = "載入中";
 
 					// This waits up to 200 ticks of 100 ms (about 20 s), while the window goes on
-					// handling its messages, so the label and progress bar repaint. var_b is
+					// handling its messages, so the label and progress bar repaint. lag is
 					// ticks elapsed minus frames acknowledged. Example: at i = 10 with machstatus
-					// = 2, var_b = 8, which is greater than 4 while machstatus is below 3, so the
+					// = 2, lag = 8, which is greater than 4 while machstatus is below 3, so the
 					// load stops as interrupted.
 					for (int i = 0; i < 200; i++)
 					{
@@ -623,10 +610,10 @@ namespace TALBETO
 
 						await Task.Delay(100);
 
-						int var_b = i - machstatus;
+						int lag = i - machstatus;
 						// Each branch allows more lag for a later frame count. The first true
 						// branch wins, so these must stay ordered by machstatus.
-						if (var_b > 4 && machstatus < 3)
+						if (lag > 4 && machstatus < 3)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -636,7 +623,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 5 && machstatus < 4)
+						else if (lag > 5 && machstatus < 4)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -646,7 +633,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 8 && machstatus < 5)
+						else if (lag > 8 && machstatus < 5)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -656,7 +643,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 10 && machstatus < 6)
+						else if (lag > 10 && machstatus < 6)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -666,7 +653,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 13 && machstatus < 7)
+						else if (lag > 13 && machstatus < 7)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -676,7 +663,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 16 && machstatus < 8)
+						else if (lag > 16 && machstatus < 8)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -686,7 +673,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 19 && machstatus < 9)
+						else if (lag > 19 && machstatus < 9)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -696,7 +683,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 22 && machstatus < 10)
+						else if (lag > 22 && machstatus < 10)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -706,7 +693,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 25 && machstatus < 11)
+						else if (lag > 25 && machstatus < 11)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -716,7 +703,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 28 && machstatus < 12)
+						else if (lag > 28 && machstatus < 12)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -726,7 +713,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 31 && machstatus < 13)
+						else if (lag > 31 && machstatus < 13)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -736,7 +723,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 32 && machstatus < 14)
+						else if (lag > 32 && machstatus < 14)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -746,7 +733,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 35 && machstatus < 15)
+						else if (lag > 35 && machstatus < 15)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -756,7 +743,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 38 && machstatus < 16)
+						else if (lag > 38 && machstatus < 16)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -766,7 +753,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 41 && machstatus < 17)
+						else if (lag > 41 && machstatus < 17)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -776,7 +763,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 44 && machstatus < 18)
+						else if (lag > 44 && machstatus < 18)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -786,7 +773,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 47 && machstatus < 19)
+						else if (lag > 47 && machstatus < 19)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -796,7 +783,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 50 && machstatus < 20)
+						else if (lag > 50 && machstatus < 20)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -806,7 +793,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 53 && machstatus < 21)
+						else if (lag > 53 && machstatus < 21)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -816,7 +803,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 56 && machstatus < 22)
+						else if (lag > 56 && machstatus < 22)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -826,7 +813,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 59 && machstatus < 23)
+						else if (lag > 59 && machstatus < 23)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -836,7 +823,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 62 && machstatus < 24)
+						else if (lag > 62 && machstatus < 24)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -846,7 +833,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 65 && machstatus < 25)
+						else if (lag > 65 && machstatus < 25)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -856,7 +843,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 68 && machstatus < 26)
+						else if (lag > 68 && machstatus < 26)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -866,7 +853,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 98 && machstatus < 36)
+						else if (lag > 98 && machstatus < 36)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -876,7 +863,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 128 && machstatus < 46)
+						else if (lag > 128 && machstatus < 46)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -886,7 +873,7 @@ namespace TALBETO
 
 							return;
 						}
-						else if (var_b > 158 && machstatus < 56)
+						else if (lag > 158 && machstatus < 56)
 						{
 							MessageBox.Show("硬體中斷");
 							port.DiscardOutBuffer();
@@ -1045,11 +1032,11 @@ namespace TALBETO
 
         private void metroComboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-			string a = metroComboBox1.SelectedItem.ToString();
+			string model = metroComboBox1.SelectedItem.ToString();
 			metroComboBox2.Items.Clear();
 			// P112 and P812 offer all eight layouts. 8821 offers only 2X4, and 9821 only 3X3.
 			// metroButton3_Click builds replacestr from these exact texts.
-			if (a == "P112" || a == "P812")
+			if (model == "P112" || model == "P812")
 			{
 				metroComboBox2.Items.Add("1X1");
 				metroComboBox2.Items.Add("1X2");
@@ -1062,12 +1049,12 @@ namespace TALBETO
 				metroComboBox2.SelectedIndex = 0;
 
 			}
-			if (a == "8821")
+			if (model == "8821")
 			{
 				metroComboBox2.Items.Add("2X4");
 				metroComboBox2.SelectedIndex = 0;
 			}
-			if (a == "9821")
+			if (model == "9821")
 			{
 				metroComboBox2.Items.Add("3X3");
 				metroComboBox2.SelectedIndex = 0;

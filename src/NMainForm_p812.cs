@@ -227,7 +227,7 @@ namespace TALBETO
 		/// <summary>
 		/// Runs on a worker thread. The argument is "port,model", for example "COM3,P812". Anything
 		/// other than exactly two comma-separated parts either throws here, outside the try, or
-		/// leaves temps[1] null.
+		/// leaves portAndModel[1] null.
 		/// </summary>
 		public void import0(object ob)
 		{
@@ -237,42 +237,37 @@ namespace TALBETO
 			burn = 0;
 			machstatus = 0;
 
-			string op = (string)ob;
-			string[] receiveData = op.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-			string[] temps = new string[2];
-			for (int ls = 0; ls < receiveData.Length; ls++)
+			string param = (string)ob;
+			string[] parts = param.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+			string[] portAndModel = new string[2];
+			for (int ls = 0; ls < parts.Length; ls++)
 			{
-				temps[ls] = receiveData[ls].ToString();
+				portAndModel[ls] = parts[ls];
 			}
-			string tempvalue = temps[1].ToString();
+			string model = portAndModel[1].ToString();
 			try
 			{
 				// The first session only reads the device header and checks the version. It is
 				// closed again before any frames are written.
-				port = new SerialPort(temps[0], 19200, Parity.None, 8, StopBits.One);
+				port = new SerialPort(portAndModel[0], 19200, Parity.None, 8, StopBits.One);
 				port.Open();
-				String hexval = "0A AA A0 17 0D FE 00 52 45 41 44 2D 45 40 FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF";
-				string[] splitHexArr = hexval.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-				byte[] bArr = new byte[splitHexArr.Length];
-				string newHexOut = "";
-				for (int i = 0; i < splitHexArr.Length; ++i)
+				String readRequest = "0A AA A0 17 0D FE 00 52 45 41 44 2D 45 40 FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF";
+				string[] requestHex = readRequest.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				for (int i = 0; i < requestHex.Length; ++i)
 				{
 					// The fixed request is written through the shared data buffer. Later frames
 					// overwrite the same buffer, so the bytes left from this request must not be
 					// relied on later.
-					data[i] = byte.Parse(splitHexArr[i], System.Globalization.NumberStyles.AllowHexSpecifier);
-					newHexOut = newHexOut + splitHexArr[i].ToString() + "-";
+					data[i] = byte.Parse(requestHex[i], System.Globalization.NumberStyles.AllowHexSpecifier);
 				}
 				port.Write(data, 0, data.Length);
 				// Short pause so the device can begin answering before the blocking reads start.
 				Thread.Sleep(50);
-				string test1 = string.Empty;
 				for (int i = 0; i < data_receiver1.Length; i++)
 				{
 					try
 					{
 						data_receiver1[i] = (byte)port.ReadByte();
-						test1 = data_receiver1[i].ToString();
 					}
 					catch (System.IO.IOException)
 					{
@@ -288,35 +283,33 @@ namespace TALBETO
 				// Each byte takes 3 characters in "XX-" form. Offset 84 is byte 28 of rparser,
 				// which is byte 22 of the reply. A length of 143 is 48 bytes minus the final dash,
 				// the same length as every replacestr.
-				var start = 84;
-				int len = 143;
-				var retchar = rparser.Substring(start, len);
-				int len2 = rparser.Length;
+				var layoutStart = 84;
+				int layoutLength = 143;
+				var oldLayout = rparser.Substring(layoutStart, layoutLength);
 				// Replace swaps every occurrence of that text, not only the one at offset 84. The
 				// inserted layout is lowercase, which byte.Parse still accepts with
 				// AllowHexSpecifier.
-				rparser2 = rparser.Replace(retchar, replacestr);
-				int len3 = rparser2.Length;
+				rparser2 = rparser.Replace(oldLayout, replacestr);
 
 
-				var startpoint = rparser.Contains("3F");
-				if (startpoint == false)
+				var has3F = rparser.Contains("3F");
+				if (has3F == false)
 				{
 					error_tag = "1";
 				}
-				var version1 = false;
+				var model_check = false;
 				// P112 and P812 are checked against the patched string, so the layout bytes are in
 				// place. Other models are checked against the raw reply.
-				if (((tempvalue == "P112") || (tempvalue == "P812")))
+				if (((model == "P112") || (model == "P812")))
 				{
-					version1 = (rparser2.Contains("57-44-48-20-43-2D-50-31-31-32"));
+					model_check = (rparser2.Contains("57-44-48-20-43-2D-50-31-31-32"));
 				}
 			
 					else
 				{
-					version1 = (rparser.Contains("57-44-48-20-43-2D-39-38-32-31"));
+					model_check = (rparser.Contains("57-44-48-20-43-2D-39-38-32-31"));
 				}
-				if (version1 == false)
+				if (model_check == false)
 				{
 					error_tag = "2";
 					// error_stg makes sure the version message is shown only once per load.
@@ -341,7 +334,7 @@ namespace TALBETO
 			port.Close();
 			try
 			{
-				port = new SerialPort(temps[0], 19200, Parity.None, 8, StopBits.One);
+				port = new SerialPort(portAndModel[0], 19200, Parity.None, 8, StopBits.One);
 				port.Open();
 				// Frames 1 to 63 come from the grid, and frame 64 is the patched header. burn and
 				// machstatus are shared with the UI thread's watchdog, which reads them without
@@ -351,42 +344,41 @@ namespace TALBETO
 
 					burn = i;
 
-					var test = "";
-					if ((tempvalue == "P112") || (tempvalue == "P812"))
+					var row = "";
+					if ((model == "P112") || (model == "P812"))
 					{
-						test= ReadDataGridp112(i).TrimEnd(new Char[] { });
+						row= ReadDataGridp112(i).TrimEnd();
 					}else
 					{
-						 test = ReadDataGrid(i).TrimEnd(new Char[] { });
+						 row = ReadDataGrid(i).TrimEnd();
 					}
 					
 
 
-					string[] splitHexArr = test.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-					byte[] bArr = new byte[splitHexArr.Length];
+					string[] rowHex = row.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 					if (i < 64)
 					{
 						// The frame grid must give at least 115 hex tokens, or the indexing throws
 						// and the outer catch silently ends the load. Byte 115 is always FF.
 						for (int j = 0; j < 115; ++j)
 						{
-							data[j] = byte.Parse(splitHexArr[j], System.Globalization.NumberStyles.AllowHexSpecifier);
+							data[j] = byte.Parse(rowHex[j], System.Globalization.NumberStyles.AllowHexSpecifier);
 							data[115] = byte.Parse("FF", System.Globalization.NumberStyles.AllowHexSpecifier);
 						}
 					}
-					string[] s = rparser.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
-					string[] b = rparser2.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+					string[] replyHex = rparser.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+					string[] patchedHex = rparser2.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
 					if (i == 64)
 					{
 
 						// Frame 64 is the first 116 bytes of the header string. For P112 and P812
 						// the bytes come from the layout-patched copy, otherwise from the reply as
 						// received.
-						if ((tempvalue == "P112") || (tempvalue == "P812"))
+						if ((model == "P112") || (model == "P812"))
 						{
 							for (int j = 0; j < 116; ++j)
 							{
-								data[j] = byte.Parse(b[j], System.Globalization.NumberStyles.AllowHexSpecifier);
+								data[j] = byte.Parse(patchedHex[j], System.Globalization.NumberStyles.AllowHexSpecifier);
 							}
 						}
 					
@@ -394,7 +386,7 @@ namespace TALBETO
 						{
 							for (int j = 0; j < 116; ++j)
 							{
-								data[j] = byte.Parse(s[j], System.Globalization.NumberStyles.AllowHexSpecifier);
+								data[j] = byte.Parse(replyHex[j], System.Globalization.NumberStyles.AllowHexSpecifier);
 							}
 						}
 					}
@@ -486,7 +478,7 @@ namespace TALBETO
 		/// </summary>
 		private async void metroButton3_Click(object sender, EventArgs e)
 		{
-			var comSelect = metroComboBox1.SelectedItem.ToString();
+			var model = metroComboBox1.SelectedItem.ToString();
 			// The comparison is by reference against string literals. This works for the items
 			// added as literals in metroComboBox1_SelectedIndexChanged. If no size matches,
 			// replacestr keeps its previous value.
@@ -543,10 +535,9 @@ namespace TALBETO
 
 				Thread[] threads = { new Thread(start), new Thread(start2) };
 
-				foreach (Thread td in threads)
+				foreach (Thread worker in threads)
 				{
-					var op1 = SelComPort.SelectedItem.ToString() + "," + metroComboBox1.SelectedItem.ToString();
-					td.Start(op1);
+					worker.Start(SelComPort.SelectedItem.ToString() + "," + metroComboBox1.SelectedItem.ToString());
 				}
 				// After 0.7 s the worker should have passed the version check and set burn. If
 				// burn is still 0, the load is treated as failed and the port is torn down.
@@ -580,12 +571,12 @@ namespace TALBETO
 					progressBar2.Step = 20;
 					progressBar2.Value = i;
 					await Task.Delay(100);
-					// Each tick is about 100 ms, and value is ticks minus frames confirmed. For
-					// example, at tick 10 with machstatus 2, value is 8, which is more than 4 with
+					// Each tick is about 100 ms, and lag is ticks minus frames confirmed. For
+					// example, at tick 10 with machstatus 2, lag is 8, which is more than 4 with
 					// machstatus under 3, so the load stops as interrupted. Later branches allow
 					// more lag as more frames are confirmed.
-					var value = i - machstatus;
-					if ((value > 4) && (machstatus < 3))
+					var lag = i - machstatus;
+					if ((lag > 4) && (machstatus < 3))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -594,7 +585,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 5) && (machstatus < 4))
+					else if ((lag > 5) && (machstatus < 4))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -603,7 +594,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 8) && (machstatus < 5))
+					else if ((lag > 8) && (machstatus < 5))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -612,7 +603,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 10) && (machstatus < 6))
+					else if ((lag > 10) && (machstatus < 6))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -621,7 +612,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 13) && (machstatus < 7))
+					else if ((lag > 13) && (machstatus < 7))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -630,7 +621,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 16) && (machstatus < 8))
+					else if ((lag > 16) && (machstatus < 8))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -639,7 +630,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 19) && (machstatus < 9))
+					else if ((lag > 19) && (machstatus < 9))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -648,7 +639,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 22) && (machstatus < 10))
+					else if ((lag > 22) && (machstatus < 10))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -657,7 +648,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 25) && (machstatus < 11))
+					else if ((lag > 25) && (machstatus < 11))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -666,7 +657,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 28) && (machstatus < 12))
+					else if ((lag > 28) && (machstatus < 12))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -675,7 +666,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 31) && (machstatus < 13))
+					else if ((lag > 31) && (machstatus < 13))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -684,7 +675,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 32) && (machstatus < 14))
+					else if ((lag > 32) && (machstatus < 14))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -693,7 +684,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 35) && (machstatus < 15))
+					else if ((lag > 35) && (machstatus < 15))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -702,7 +693,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 38) && (machstatus < 16))
+					else if ((lag > 38) && (machstatus < 16))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -711,7 +702,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 41) && (machstatus < 17))
+					else if ((lag > 41) && (machstatus < 17))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -720,7 +711,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 44) && (machstatus < 18))
+					else if ((lag > 44) && (machstatus < 18))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -729,7 +720,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 47) && (machstatus < 19))
+					else if ((lag > 47) && (machstatus < 19))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -738,7 +729,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 50) && (machstatus < 20))
+					else if ((lag > 50) && (machstatus < 20))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -747,7 +738,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 53) && (machstatus < 21))
+					else if ((lag > 53) && (machstatus < 21))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -756,7 +747,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 56) && (machstatus < 22))
+					else if ((lag > 56) && (machstatus < 22))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -765,7 +756,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 59) && (machstatus < 23))
+					else if ((lag > 59) && (machstatus < 23))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -774,7 +765,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 62) && (machstatus < 24))
+					else if ((lag > 62) && (machstatus < 24))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -783,7 +774,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 65) && (machstatus < 25))
+					else if ((lag > 65) && (machstatus < 25))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -792,7 +783,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 68) && (machstatus < 26))
+					else if ((lag > 68) && (machstatus < 26))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -801,7 +792,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 98) && (machstatus < 36))
+					else if ((lag > 98) && (machstatus < 36))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -810,7 +801,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 128) && (machstatus < 46))
+					else if ((lag > 128) && (machstatus < 46))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -819,7 +810,7 @@ namespace TALBETO
 						port.Dispose();
 						return;
 					}
-					else if ((value > 158) && (machstatus < 56))
+					else if ((lag > 158) && (machstatus < 56))
 					{
 						MessageBox.Show("硬體中斷");
 						port.DiscardOutBuffer();
@@ -973,11 +964,11 @@ namespace TALBETO
 
 		private void metroComboBox1_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			var comSelect = metroComboBox1.SelectedItem.ToString();
+			var model = metroComboBox1.SelectedItem.ToString();
 			metroComboBox2.Items.Clear();
 			// Layout sizes are listed only for P112 and P812. For other models the list stays
 			// empty, so metroComboBox2.SelectedItem is null when loading.
-			if ((comSelect == "P112")||(comSelect=="P812"))
+			if ((model == "P112")||(model=="P812"))
 			{
 				metroComboBox2.Items.Add("1X1");
 				metroComboBox2.Items.Add("1X2");

@@ -198,18 +198,18 @@ namespace TALBETO
             error_stg = "";
             burn = 0;
             machstatus = 0;
-            string iString = (string)ob;
-            string[] words = iString.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            string[] selecport = new string[2];
-            for (int i = 0; i < words.Length; i++)
+            string param = (string)ob;
+            string[] parts = param.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] portAndModel = new string[2];
+            for (int i = 0; i < parts.Length; i++)
             {
-                selecport[i] = words[i].ToString();
+                portAndModel[i] = parts[i];
             }
-            string selecmach = selecport[1].ToString();
+            string model = portAndModel[1].ToString();
 
             try
             {
-                port = new System.IO.Ports.SerialPort(selecport[0],
+                port = new System.IO.Ports.SerialPort(portAndModel[0],
                           19200,
                           System.IO.Ports.Parity.None,
                           8,
@@ -219,15 +219,12 @@ namespace TALBETO
                 // This is the first, handshake packet. Each hex pair is parsed into this.data, and
                 // the whole data buffer is then written. Any bytes past this string keep whatever
                 // they already held.
-                String test1 = "0A AA A0 17 0D FE 00 52 45 41 44 2D 45 40 FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF";
-                string[] count1 = test1.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                byte[] value1 = new byte[count1.Length];
-                string qq = "";
+                String readRequest = "0A AA A0 17 0D FE 00 52 45 41 44 2D 45 40 FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF";
+                string[] requestHex = readRequest.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
-                for (int j = 0; j < count1.Length; j++)
+                for (int j = 0; j < requestHex.Length; j++)
                 {
-                    this.data[j] = byte.Parse(count1[j], System.Globalization.NumberStyles.AllowHexSpecifier);
-                    qq += count1[j].ToString() + '-';
+                    this.data[j] = byte.Parse(requestHex[j], System.Globalization.NumberStyles.AllowHexSpecifier);
 
                 }
 
@@ -236,15 +233,12 @@ namespace TALBETO
                 // that follow.
                 Thread.Sleep(50);
 
-                string result1 = string.Empty;
-
                 int i1;
                 for (i1 = 0; i1 < this.data_receiver1.Length; i1++)
                 {
                     try
                     {
                         data_receiver1[i1] = (byte)port.ReadByte();
-                        result1 = data_receiver1[i1].ToString();
                     }
                     catch (System.IO.IOException exp)
                     {
@@ -260,46 +254,44 @@ namespace TALBETO
                 // final-packet copy below depend on this prefix. The prefix is 18 characters of
                 // text.
                 rparser = "0A-AA-A0-17-0D-F4-" + receiveString;
-                int startpoint = 84;
-                int endpoint = 143;
+                int layoutStart = 84;
+                int layoutLength = 143;
                 // String.Substring takes a start and a length, not an end, so this takes 143
                 // characters from index 84. In the dash-separated hex text each byte uses three
                 // characters ("XX-"), so index 84 is byte 28 of rparser, and 143 characters are 48
                 // bytes without the last dash (48 × 3 − 1 = 143). Every replacestr layout is also
                 // 48 bytes in the same format, so the Replace below keeps the packet length
                 // unchanged.
-                string need1 = rparser.Substring(startpoint, endpoint);
-                int count = rparser.Length;
+                string oldLayout = rparser.Substring(layoutStart, layoutLength);
                 // rparser2 is the reply with the 48-byte layout block replaced by the layout
                 // chosen in the form. The replacement text is lowercase, and byte.Parse with
                 // AllowHexSpecifier accepts that when the last packet is built.
-                rparser2 = rparser.Replace(need1, (replacestr));
-                int count2 = rparser2.Length;
+                rparser2 = rparser.Replace(oldLayout, (replacestr));
 
                 // error_tag records the failing stage. "1" means the handshake reply has no 3F
                 // byte. "2" means the model signature did not match. "3" means a packet reply had
                 // no 4F byte.
-                bool tag = rparser.Contains("3F");
-                if (tag == false)
+                bool has3F = rparser.Contains("3F");
+                if (has3F == false)
                 {
                     error_tag = "1";
 
                 }
-                bool tag2 = false;
+                bool model_check = false;
 
 
                 // P112 and P812 are checked against the copy that already has the layout replaced.
                 // Other models are checked against the raw reply. The signatures differ by model.
-                if (selecmach == "P112" || selecmach == "P812")
+                if (model == "P112" || model == "P812")
                 {
-                    tag2 = rparser2.Contains("57-44-48-20-43-2D-50-31-31-32");
+                    model_check = rparser2.Contains("57-44-48-20-43-2D-50-31-31-32");
                 }
                 else
                 {
-                    tag2 = rparser.Contains("57-44-48-20-43-2D-39-38-32-31");
+                    model_check = rparser.Contains("57-44-48-20-43-2D-39-38-32-31");
                 }
 
-                if (tag2 == false)
+                if (model_check == false)
                 {
                     error_tag = "2";
 
@@ -335,7 +327,7 @@ namespace TALBETO
             try
             {
  
-                port = new System.IO.Ports.SerialPort(selecport[0],
+                port = new System.IO.Ports.SerialPort(portAndModel[0],
                           19200,
                           System.IO.Ports.Parity.None,
                           8,
@@ -345,21 +337,20 @@ namespace TALBETO
 
                 // Packets are numbered 1 to 64. burn holds the packet now being sent, and the UI
                 // thread reads it to see that the data phase has started.
-                for (int i22 = 1; i22 < 65; i22++)
+                for (int i = 1; i < 65; i++)
                 {
-                    burn = i22;
-                    string str = "";
+                    burn = i;
+                    string row = "";
 
-                    if (selecmach == "P112" || selecmach == "P812")
+                    if (model == "P112" || model == "P812")
                     {
-                        str = ReadDataGridp112(i22).TrimEnd();
+                        row = ReadDataGridp112(i).TrimEnd();
                     }
                     else
                     {
-                        str = ReadDataGrid(i22).TrimEnd();
+                        row = ReadDataGrid(i).TrimEnd();
                     }
-                    string[] count = str.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                    byte[] value = new byte[count.Length];
+                    string[] rowHex = row.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
 
 
@@ -367,29 +358,29 @@ namespace TALBETO
                     // Packets 1 to 63 come from the grid. The first 115 bytes are parsed from the
                     // grid text and byte 115 is set to FF. So the grid string must hold at least
                     // 115 hex tokens, or the loop throws and the outer catch closes the port.
-                    if (i22 < 64)
+                    if (i < 64)
                     {
                         while (sendindex1 < 115)
                         {
-                            data[sendindex1] = byte.Parse(count[sendindex1], System.Globalization.NumberStyles.AllowHexSpecifier);
+                            data[sendindex1] = byte.Parse(rowHex[sendindex1], System.Globalization.NumberStyles.AllowHexSpecifier);
                             data[115] = byte.Parse("FF", System.Globalization.NumberStyles.AllowHexSpecifier);
                             sendindex1++;
                         }
                     }
-                    string[] words2 = rparser.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
-                    string[] words21 = rparser2.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] replyHex = rparser.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] patchedHex = rparser2.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
 
                     // Packet 64 is not taken from the grid. It is the first 116 bytes of the
                     // handshake reply, with the prefix added above, and for P112/P812 it carries
                     // the chosen layout.
-                    if (i22 == 64)
+                    if (i == 64)
                     {
-                        if (selecmach == "P112" || selecmach == "P812")
+                        if (model == "P112" || model == "P812")
                         {
                             int sendindex21 = 0;
                             while (sendindex21 < 116)
                             {
-                                data[sendindex21] = byte.Parse(words21[sendindex21], System.Globalization.NumberStyles.AllowHexSpecifier);
+                                data[sendindex21] = byte.Parse(patchedHex[sendindex21], System.Globalization.NumberStyles.AllowHexSpecifier);
                                 sendindex21++;
                             }
                         }
@@ -399,7 +390,7 @@ namespace TALBETO
                             int sendindex2 = 0;
                             while (sendindex2 < 116)
                             {
-                                data[sendindex2] = byte.Parse(words2[sendindex2], System.Globalization.NumberStyles.AllowHexSpecifier);
+                                data[sendindex2] = byte.Parse(replyHex[sendindex2], System.Globalization.NumberStyles.AllowHexSpecifier);
                                 sendindex2++;
                             }
                         }
@@ -437,7 +428,7 @@ namespace TALBETO
                     }
                     // machstatus is the last packet the device has answered. The UI thread
                     // watches it to detect a stall and to see completion at 64.
-                    machstatus = i22;
+                    machstatus = i;
                     // The completion message is shown from this worker thread, after packet 64 has
                     // been answered.
                     if (burn == 64)
@@ -526,7 +517,7 @@ namespace TALBETO
             // replacestr changes only when a known layout is selected. With no match it keeps its
             // earlier value. The comparisons are object-reference comparisons, and they match only
             // because the combo items are added from the same string literals, which are interned.
-            string a = metroComboBox1.SelectedItem.ToString();
+            string model = metroComboBox1.SelectedItem.ToString();
             if (metroComboBox2.SelectedItem=="1X1"){
                 replacestr = "3c-3c-c4-c4-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
             }
@@ -583,18 +574,18 @@ namespace TALBETO
             {
 
                 Thread.Sleep(1);
-                ParameterizedThreadStart starter = new ParameterizedThreadStart(import0);
-                ParameterizedThreadStart starter2 = new ParameterizedThreadStart(testThread2);
+                ParameterizedThreadStart start = new ParameterizedThreadStart(import0);
+                ParameterizedThreadStart start2 = new ParameterizedThreadStart(testThread2);
 
-                Thread[] thread = new Thread[2];
-                thread[0] = new Thread(starter);
-                thread[1] = new Thread(starter2);
+                Thread[] threads = new Thread[2];
+                threads[0] = new Thread(start);
+                threads[1] = new Thread(start2);
 
-                foreach (Thread t in thread)
+                foreach (Thread worker in threads)
                 {
                     // Both threads receive "port,model". import0 splits this on commas into a
                     // two-element array, so the text must give exactly two non-empty parts.
-                    t.Start(SelComPort.SelectedItem.ToString() + "," + metroComboBox1.SelectedItem.ToString());
+                    worker.Start(SelComPort.SelectedItem.ToString() + "," + metroComboBox1.SelectedItem.ToString());
                 }
 
                 // After 700 ms, burn still being 0 means import0 has not reached the packet loop.
@@ -639,14 +630,14 @@ namespace TALBETO
                     progressBar2.Value = i;
                 
                     await Task.Delay(100);
-                    // l is how many ticks the device is behind the tick count. For example, at
-                    // tick i = 10 with machstatus = 2, l = 8. That passes the first test (l > 4
+                    // lag is how many ticks the device is behind the tick count. For example, at
+                    // tick i = 10 with machstatus = 2, lag = 8. That passes the first test (lag > 4
                     // with machstatus < 3), and the transfer is reported as interrupted.
-                    int l = (int)i - machstatus;
+                    int lag = i - machstatus;
                     // Each test below allows more lag the further the device has got. If the
                     // device stalls on an early packet, the lag grows past the limit and the port
                     // is closed.
-                    if (l > 4 && machstatus<3)
+                    if (lag > 4 && machstatus<3)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -657,7 +648,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 5 && machstatus < 4)
+                    if (lag > 5 && machstatus < 4)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -668,7 +659,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 8 && machstatus < 5)
+                    if (lag > 8 && machstatus < 5)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -679,7 +670,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 10 && machstatus < 6)
+                    if (lag > 10 && machstatus < 6)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -690,7 +681,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 13 && machstatus < 7)
+                    if (lag > 13 && machstatus < 7)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -701,7 +692,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 16 && machstatus < 8)
+                    if (lag > 16 && machstatus < 8)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -712,7 +703,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 19 && machstatus < 9)
+                    if (lag > 19 && machstatus < 9)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -723,7 +714,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 22 && machstatus < 10)
+                    if (lag > 22 && machstatus < 10)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -734,7 +725,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 25 && machstatus < 11)
+                    if (lag > 25 && machstatus < 11)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -745,7 +736,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 28 && machstatus < 12)
+                    if (lag > 28 && machstatus < 12)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -756,7 +747,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 31 && machstatus < 13)
+                    if (lag > 31 && machstatus < 13)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -767,7 +758,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 32 && machstatus < 14)
+                    if (lag > 32 && machstatus < 14)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -778,7 +769,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 35 && machstatus < 15)
+                    if (lag > 35 && machstatus < 15)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -789,7 +780,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 38 && machstatus < 16)
+                    if (lag > 38 && machstatus < 16)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -800,7 +791,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 41 && machstatus < 17)
+                    if (lag > 41 && machstatus < 17)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -811,7 +802,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 44 && machstatus < 18)
+                    if (lag > 44 && machstatus < 18)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -822,7 +813,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 47 && machstatus < 19)
+                    if (lag > 47 && machstatus < 19)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -833,7 +824,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 50 && machstatus < 20)
+                    if (lag > 50 && machstatus < 20)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -844,7 +835,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 53 && machstatus < 21)
+                    if (lag > 53 && machstatus < 21)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -855,7 +846,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 56 && machstatus < 22)
+                    if (lag > 56 && machstatus < 22)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -866,7 +857,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 59 && machstatus < 23)
+                    if (lag > 59 && machstatus < 23)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -877,7 +868,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 62 && machstatus < 24)
+                    if (lag > 62 && machstatus < 24)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -888,7 +879,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 65 && machstatus < 25)
+                    if (lag > 65 && machstatus < 25)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -899,7 +890,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 68 && machstatus < 26)
+                    if (lag > 68 && machstatus < 26)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -911,7 +902,7 @@ namespace TALBETO
                         return;
                     }
                     
-                    if (l > 98 && machstatus < 36)
+                    if (lag > 98 && machstatus < 36)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -922,7 +913,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 128 && machstatus < 46)
+                    if (lag > 128 && machstatus < 46)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -933,7 +924,7 @@ namespace TALBETO
 
                         return;
                     }
-                    if (l > 158 && machstatus < 56)
+                    if (lag > 158 && machstatus < 56)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -1101,11 +1092,11 @@ namespace TALBETO
         private void metroComboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
 
-            string a = metroComboBox1.SelectedItem.ToString();
+            string model = metroComboBox1.SelectedItem.ToString();
             metroComboBox2.Items.Clear();
             // Layouts are listed only for P112 and P812, and the first one is preselected. Other
             // models leave the list empty.
-            if (a == "P112" || a == "P812")
+            if (model == "P112" || model == "P812")
             {
                 metroComboBox2.Items.Add("1X1");
                 metroComboBox2.Items.Add("1X2");

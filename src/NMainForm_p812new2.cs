@@ -227,47 +227,40 @@ namespace TALBETO
             this.error_stg = "";
             this.burn = 0;
             this.machstatus = 0;
-            string str = (string)ob;
-            char[] separator = new char[] { ',' };
-            string[] strArray = str.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+            string param = (string)ob;
+            string[] parts = param.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             // Exactly two comma-separated fields are expected: port, then model.
-            string[] strArray2 = new string[2];
-            for (int index = 0; index < strArray.Length; index++)
+            string[] portAndModel = new string[2];
+            for (int index = 0; index < parts.Length; index++)
             {
-                strArray2[index] = strArray[index].ToString();
+                portAndModel[index] = parts[index];
             }
-            string a = strArray2[1].ToString();
+            string model = portAndModel[1].ToString();
 
             try
             {
-                // Opens the port at 0x4b00 = 19200 baud, 8 data bits, no parity, one stop bit. The
+                // Opens the port at 19200 baud, 8 data bits, no parity, one stop bit. The
                 // same settings are used again for the block transfer below.
-                this.port = new SerialPort(strArray2[0], 0x4b00, Parity.None, 8, StopBits.One);
+                this.port = new SerialPort(portAndModel[0], 19200, Parity.None, 8, StopBits.One);
                 this.port.Open();
                 // Read request frame. Each space-separated hex pair becomes one byte of data, in
                 // order, so the token count sets how many bytes are parsed.
-                string str3 = "0A AA A0 17 0D FE 00 52 45 41 44 2D 45 40 FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF";
-                char[] chArray2 = new char[] { ' ' };
-                string[] strArray3 = str3.Split(chArray2, StringSplitOptions.RemoveEmptyEntries);
-                byte[] buffer = new byte[strArray3.Length];
-                string str4 = "";
-                for (int i = 0; i < strArray3.Length; i++)
+                string readRequest = "0A AA A0 17 0D FE 00 52 45 41 44 2D 45 40 FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF";
+                string[] requestHex = readRequest.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                for (int i = 0; i < requestHex.Length; i++)
                 {
-                    this.data[i] = byte.Parse(strArray3[i], NumberStyles.AllowHexSpecifier);
-                    str4 = str4 + strArray3[i].ToString() + "-";
+                    this.data[i] = byte.Parse(requestHex[i], NumberStyles.AllowHexSpecifier);
                 }
                 // The whole data buffer is written, not just the parsed tokens. Any byte past the
                 // request keeps whatever an earlier frame left there.
                 this.port.Write(this.data, 0, this.data.Length);
                 // Gives the device 50 ms to start answering before the byte-by-byte reads begin.
                 Thread.Sleep(50);
-                string str5 = string.Empty;
-                for (int num4 = 0; num4 < this.data_receiver1.Length; num4++)
+                for (int i = 0; i < this.data_receiver1.Length; i++)
                 {
                     try
                     {
-                        this.data_receiver1[num4] = (byte)this.port.ReadByte();
-                        str5 = this.data_receiver1[num4].ToString();
+                        this.data_receiver1[i] = (byte)this.port.ReadByte();
                     }
                     catch (IOException)
                     {
@@ -281,40 +274,38 @@ namespace TALBETO
                 // A fixed six-byte header is put in front of the reply. All character offsets
                 // below count from this header, not from the first reply byte.
                 this.rparser = "0A-AA-A0-17-0D-F4-" + this.receiveString;
-                // Offset 0x54 = 84 characters = 84 / 3 = byte 28 of rparser, which is byte 22 of
-                // the reply. Length 0x8f = 143 = 48 bytes × 3 − 1, so the slice covers 48 bytes
+                // Offset 84 characters = 84 / 3 = byte 28 of rparser, which is byte 22 of
+                // the reply. Length 143 = 48 bytes × 3 − 1, so the slice covers 48 bytes
                 // without a trailing dash.
-                int startIndex = 0x54;
-                int length = 0x8f;
-                string str6 = this.rparser.Substring(startIndex, length);
-                int num5 = this.rparser.Length;
+                int layoutStart = 84;
+                int layoutLength = 143;
+                string oldLayout = this.rparser.Substring(layoutStart, layoutLength);
                 // The 48-byte region is swapped for the layout bytes chosen in metroButton3_Click,
                 // which are also 48 bytes (143 characters). The total length therefore stays the
                 // same. string.Replace changes every occurrence of the slice, not just the one at
                 // offset 84, and the swap is case-sensitive. replacestr is lower case while the
                 // read-back is upper case.
-                this.rparser2 = this.rparser.Replace(str6, this.replacestr);
-                int num6 = this.rparser2.Length;
+                this.rparser2 = this.rparser.Replace(oldLayout, this.replacestr);
                 // Without a "3F" byte anywhere in the reply, only error_tag is set. The transfer
                 // still goes on.
-                bool flag = this.rparser.Contains("3F");
-                if (!flag)
+                bool has3F = this.rparser.Contains("3F");
+                if (!has3F)
                 {
                     this.error_tag = "1";
                 }
-                bool flag2 = false;
+                bool model_check = false;
                 // P112/P812 check their signature in the layout-patched text (rparser2). Other
                 // models check the raw read-back (rparser). On a mismatch the port is closed
                 // before any block is sent.
-                if ((a == "P112") || (a == "P812"))
+                if ((model == "P112") || (model == "P812"))
                 {
-                    flag2 = this.rparser2.Contains("57-44-48-20-43-2D-50-31-31-32");
+                    model_check = this.rparser2.Contains("57-44-48-20-43-2D-50-31-31-32");
                 }
                 else
                 {
-                    flag2 = this.rparser.Contains("57-44-48-20-43-2D-39-38-32-31");
+                    model_check = this.rparser.Contains("57-44-48-20-43-2D-39-38-32-31");
                 }
-                if (!flag2)
+                if (!model_check)
                 {
                     this.error_tag = "2";
                     if (this.error_stg == "")
@@ -340,58 +331,54 @@ namespace TALBETO
             this.port.Close();
             try
             {
-                this.port = new SerialPort(strArray2[0], 0x4b00, Parity.None, 8, StopBits.One);
+                this.port = new SerialPort(portAndModel[0], 19200, Parity.None, 8, StopBits.One);
                 this.port.Open();
-                // Sends blocks j = 1 … 0x40, which is 64 frames on one open port. burn is set
+                // Sends blocks j = 1 … 64, which is 64 frames on one open port. burn is set
                 // before each frame, so the UI can tell the transfer has begun.
-                for (int j = 1; j < 0x41; j++)
+                for (int j = 1; j < 65; j++)
                 {
                     this.burn = j;
-                    string str7 = "";
-                    if ((a == "P112") || (a == "P812"))
+                    string row = "";
+                    if ((model == "P112") || (model == "P812"))
                     {
-                        str7 = this.ReadDataGridp112(j).TrimEnd(new char[0]);
+                        row = this.ReadDataGridp112(j).TrimEnd();
                     }
                     else
                     {
-                        str7 = this.ReadDataGrid(j).TrimEnd(new char[0]);
+                        row = this.ReadDataGrid(j).TrimEnd();
                     }
-                    char[] chArray3 = new char[] { ' ' };
-                    string[] strArray4 = str7.Split(chArray3, StringSplitOptions.RemoveEmptyEntries);
-                    byte[] buffer2 = new byte[strArray4.Length];
-                    // Blocks 1–63 come from the grid. Each needs at least 0x73 = 115 tokens, or
+                    string[] rowHex = row.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    // Blocks 1–63 come from the grid. Each needs at least 115 tokens, or
                     // byte.Parse and the indexing throw, and the outer catch ends the transfer.
-                    // Byte 0x73 (the 116th) is always FF.
-                    if (j < 0x40)
+                    // Byte 115 (the 116th) is always FF.
+                    if (j < 64)
                     {
-                        for (int k = 0; k < 0x73; k++)
+                        for (int k = 0; k < 115; k++)
                         {
-                            this.data[k] = byte.Parse(strArray4[k], NumberStyles.AllowHexSpecifier);
-                            this.data[0x73] = byte.Parse("FF", NumberStyles.AllowHexSpecifier);
+                            this.data[k] = byte.Parse(rowHex[k], NumberStyles.AllowHexSpecifier);
+                            this.data[115] = byte.Parse("FF", NumberStyles.AllowHexSpecifier);
                         }
                     }
-                    char[] chArray4 = new char[] { '-' };
-                    string[] strArray5 = this.rparser.Split(chArray4, StringSplitOptions.RemoveEmptyEntries);
-                    char[] chArray5 = new char[] { '-' };
-                    string[] strArray6 = this.rparser2.Split(chArray5, StringSplitOptions.RemoveEmptyEntries);
-                    // The last block (j = 64) does not come from the grid. It is the first 0x74 =
+                    string[] replyHex = this.rparser.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] patchedHex = this.rparser2.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+                    // The last block (j = 64) does not come from the grid. It is the first
                     // 116 bytes of the read-back, including the six-byte header. P112/P812 use the
                     // copy with the new layout patched in, so the chosen layout is what gets
                     // written.
-                    if (j == 0x40)
+                    if (j == 64)
                     {
-                        if ((a == "P112") || (a == "P812"))
+                        if ((model == "P112") || (model == "P812"))
                         {
-                            for (int m = 0; m < 0x74; m++)
+                            for (int m = 0; m < 116; m++)
                             {
-                                this.data[m] = byte.Parse(strArray6[m], NumberStyles.AllowHexSpecifier);
+                                this.data[m] = byte.Parse(patchedHex[m], NumberStyles.AllowHexSpecifier);
                             }
                         }
                         else
                         {
-                            for (int n = 0; n < 0x74; n++)
+                            for (int n = 0; n < 116; n++)
                             {
-                                this.data[n] = byte.Parse(strArray5[n], NumberStyles.AllowHexSpecifier);
+                                this.data[n] = byte.Parse(replyHex[n], NumberStyles.AllowHexSpecifier);
                             }
                         }
                     }
@@ -400,12 +387,12 @@ namespace TALBETO
                     // the acknowledgement of block j. machstatus follows it so the UI watchdog can
                     // see progress. counter is reset per byte so timer1 restarts its count.
                     Array.Clear(this.data_receiver, 0, this.data_receiver.Length);
-                    for (int num13 = 0; num13 < this.data_receiver.Length; num13++)
+                    for (int r = 0; r < this.data_receiver.Length; r++)
                     {
                         try
                         {
                             this.counter = 0;
-                            this.data_receiver[num13] = (byte)this.port.ReadByte();
+                            this.data_receiver[r] = (byte)this.port.ReadByte();
                             this.receiveString = System.BitConverter.ToString(this.data_receiver);
                             // The test runs on the whole receive buffer, not on the byte just
                             // read. Once any "4F" of this reply has been received, later bytes pass
@@ -425,12 +412,12 @@ namespace TALBETO
                         }
                     }
                     this.machstatus = j;
-                    // burn only reaches 0x40 on the last loop pass, so the completion message
+                    // burn only reaches 64 on the last loop pass, so the completion message
                     // appears once, after the final block is acknowledged.
-                    if (this.burn == 0x40)
+                    if (this.burn == 64)
                     {
                         MessageBox.Show("載入完成");
-                        this.machstatus = 0x40;
+                        this.machstatus = 64;
                     }
                     if (this.data_receiver == null)
                     {
@@ -467,7 +454,7 @@ namespace TALBETO
             int count = 0;
             while (count++ < 10)
             {
-                Thread.Sleep(0x3e8);
+                Thread.Sleep(1000);
                 this.label1.BeginInvoke((Action) (() => this.label1.Text = "Thread 1 Executed " + count + " times\r\n"));
                 Thread.Sleep(1);
             }
@@ -487,43 +474,43 @@ namespace TALBETO
 
         private async void metroButton3_Click(object sender, EventArgs e)
         {
-            string str = this.metroComboBox1.SelectedItem.ToString();
+            string model = this.metroComboBox1.SelectedItem.ToString();
             // These are reference comparisons against string literals. They only match because the
             // combo items are the same interned literals added in
             // metroComboBox1_SelectedIndexChanged. If the items are added from another source, for
             // example loaded or built at run time, no branch will match.
-            if (this.metroComboBox2.SelectedItem == (object)"1X1")
+            if (this.metroComboBox2.SelectedItem == "1X1")
             {
                 // Every layout table is exactly 48 bytes (143 characters), the same size as the
                 // region it replaces in import0. A table of any other length would shift every
                 // later byte of the final block.
                 this.replacestr = "3c-3c-c4-c4-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
             }
-            if (this.metroComboBox2.SelectedItem == (object)"1X2")
+            if (this.metroComboBox2.SelectedItem == "1X2")
             {
                 this.replacestr = "2c-8c-d4-d4-2c-2c-d4-74-2c-2c-d4-4c-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
             }
-            if (this.metroComboBox2.SelectedItem == (object)"1X3")
+            if (this.metroComboBox2.SelectedItem == "1X3")
             {
                 this.replacestr = "2c-b4-d4-d4-2c-70-d4-90-2c-2c-d4-4c-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
             }
-            if (this.metroComboBox2.SelectedItem == (object)"2X2")
+            if (this.metroComboBox2.SelectedItem == "2X2")
             {
                 this.replacestr = "2c-94-74-d4-2c-2c-74-6c-94-94-d4-d4-94-2c-d4-74-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
             }
-            if (this.metroComboBox2.SelectedItem == (object)"2X3")
+            if (this.metroComboBox2.SelectedItem == "2X3")
             {
                 this.replacestr = "2c-b4-74-d4-2c-70-74-90-2c-2c-74-4c-8c-b4-d4-d4-8c-70-d4-90-8c-2c-d4-4c-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
             }
-            if (this.metroComboBox2.SelectedItem == (object)"2X4")
+            if (this.metroComboBox2.SelectedItem == "2X4")
             {
                 this.replacestr = "2c-bc-74-d4-2c-8c-74-a4-2c-5c-74-74-2c-2c-74-44-8c-bc-d4-d4-8c-8c-d4-a4-8c-5c-d4-74-8c-2c-d4-44-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
             }
-            if (this.metroComboBox2.SelectedItem == (object)"3X3")
+            if (this.metroComboBox2.SelectedItem == "3X3")
             {
                 this.replacestr = "2c-a4-54-d4-2c-6c-54-94-2c-2c-54-54-6c-a4-94-d4-6c-6c-94-94-6c-2c-94-54-ac-ac-d4-d4-ac-6c-d4-94-ac-2c-d4-54-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
             }
-            if (this.metroComboBox2.SelectedItem == (object)"3X4")
+            if (this.metroComboBox2.SelectedItem == "3X4")
             {
                 this.replacestr = "2c-bc-54-d4-2c-8c-54-a4-2c-5c-54-74-2c-2c-54-44-6c-bc-94-d4-6c-8c-94-a4-6c-5c-94-74-6c-2c-94-44-ac-bc-d4-d4-ac-8c-d4-a4-ac-5c-d4-74-ac-2c-d4-44";
             }
@@ -544,10 +531,10 @@ namespace TALBETO
                 ParameterizedThreadStart start2 = new ParameterizedThreadStart(this.testThread2);
                 // Both threads get the same "port,model" argument. import0 splits it on the comma:
                 // index 0 is the COM port name and index 1 is the model.
-                Thread[] threadArray = new Thread[] { new Thread(start), new Thread(start2) };
-                foreach (Thread thread in threadArray)
+                Thread[] threads = new Thread[] { new Thread(start), new Thread(start2) };
+                foreach (Thread worker in threads)
                 {
-                    thread.Start(this.SelComPort.SelectedItem.ToString() + "," + this.metroComboBox1.SelectedItem.ToString());
+                    worker.Start(this.SelComPort.SelectedItem.ToString() + "," + this.metroComboBox1.SelectedItem.ToString());
                 }
                 // A fixed 700 ms grace period. If import0 has not reached the block loop by then
                 // (burn is still 0), the else branch treats the load as failed.
@@ -558,20 +545,20 @@ namespace TALBETO
                     // The watchdog ticks 200 times at about 100 ms, so roughly 20 s in all, while
                     // the window goes on handling its messages. progressBar2 must have a Maximum of at least 199, or
                     // setting Value throws and the outer catch hides the bar.
-                    for (int j = 0; j < 200; j++)
+                    for (int i = 0; i < 200; i++)
                     {
                         this.progressBar2.Visible = true;
                         this.progressBar2.Step = 20;
-                        this.progressBar2.Value = j;
+                        this.progressBar2.Value = i;
                         await Task.Delay(100);
-                        // num3 is how far the UI tick has got ahead of the last acknowledged
+                        // lag is how far the UI tick has got ahead of the last acknowledged
                         // block. Each rule pairs a lead with a minimum block number. For example,
-                        // at tick 20 with machstatus 2, num3 = 18 > 4 and 2 < 3, so the transfer
+                        // at tick 20 with machstatus 2, lag = 18 > 4 and 2 < 3, so the transfer
                         // is reported as interrupted. Later rules allow more lead as blocks
-                        // advance. At tick 150 with machstatus 50, num3 = 100 fails only the 0x9e
-                        // rule if num3 were above 158.
-                        int num3 = j - this.machstatus;
-                        if ((num3 > 4) && (this.machstatus < 3))
+                        // advance. At tick 150 with machstatus 50, lag = 100 fails only the 158
+                        // rule if lag were above 158.
+                        int lag = i - this.machstatus;
+                        if ((lag > 4) && (this.machstatus < 3))
                         {
                             MessageBox.Show("硬體中斷");
                             // Buffers are discarded before closing so a half-sent frame is not
@@ -583,7 +570,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 5) && (this.machstatus < 4))
+                        if ((lag > 5) && (this.machstatus < 4))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -592,7 +579,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 8) && (this.machstatus < 5))
+                        if ((lag > 8) && (this.machstatus < 5))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -601,7 +588,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 10) && (this.machstatus < 6))
+                        if ((lag > 10) && (this.machstatus < 6))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -610,7 +597,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 13) && (this.machstatus < 7))
+                        if ((lag > 13) && (this.machstatus < 7))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -619,7 +606,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x10) && (this.machstatus < 8))
+                        if ((lag > 16) && (this.machstatus < 8))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -628,7 +615,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x13) && (this.machstatus < 9))
+                        if ((lag > 19) && (this.machstatus < 9))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -637,7 +624,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x16) && (this.machstatus < 10))
+                        if ((lag > 22) && (this.machstatus < 10))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -646,7 +633,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x19) && (this.machstatus < 11))
+                        if ((lag > 25) && (this.machstatus < 11))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -655,7 +642,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x1c) && (this.machstatus < 12))
+                        if ((lag > 28) && (this.machstatus < 12))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -664,7 +651,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x1f) && (this.machstatus < 13))
+                        if ((lag > 31) && (this.machstatus < 13))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -673,7 +660,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x20) && (this.machstatus < 14))
+                        if ((lag > 32) && (this.machstatus < 14))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -682,7 +669,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x23) && (this.machstatus < 15))
+                        if ((lag > 35) && (this.machstatus < 15))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -691,7 +678,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x26) && (this.machstatus < 0x10))
+                        if ((lag > 38) && (this.machstatus < 16))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -700,7 +687,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x29) && (this.machstatus < 0x11))
+                        if ((lag > 41) && (this.machstatus < 17))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -709,7 +696,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x2c) && (this.machstatus < 0x12))
+                        if ((lag > 44) && (this.machstatus < 18))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -718,7 +705,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x2f) && (this.machstatus < 0x13))
+                        if ((lag > 47) && (this.machstatus < 19))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -727,7 +714,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 50) && (this.machstatus < 20))
+                        if ((lag > 50) && (this.machstatus < 20))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -736,7 +723,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x35) && (this.machstatus < 0x15))
+                        if ((lag > 53) && (this.machstatus < 21))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -745,7 +732,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x38) && (this.machstatus < 0x16))
+                        if ((lag > 56) && (this.machstatus < 22))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -754,7 +741,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x3b) && (this.machstatus < 0x17))
+                        if ((lag > 59) && (this.machstatus < 23))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -763,7 +750,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x3e) && (this.machstatus < 0x18))
+                        if ((lag > 62) && (this.machstatus < 24))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -772,7 +759,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x41) && (this.machstatus < 0x19))
+                        if ((lag > 65) && (this.machstatus < 25))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -781,7 +768,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x44) && (this.machstatus < 0x1a))
+                        if ((lag > 68) && (this.machstatus < 26))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -790,7 +777,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x62) && (this.machstatus < 0x24))
+                        if ((lag > 98) && (this.machstatus < 36))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -799,7 +786,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x80) && (this.machstatus < 0x2e))
+                        if ((lag > 128) && (this.machstatus < 46))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -808,7 +795,7 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        if ((num3 > 0x9e) && (this.machstatus < 0x38))
+                        if ((lag > 158) && (this.machstatus < 56))
                         {
                             MessageBox.Show("硬體中斷");
                             this.port.DiscardOutBuffer();
@@ -817,10 +804,10 @@ namespace TALBETO
                             this.port.Dispose();
                             return;
                         }
-                        // Success is read only from machstatus reaching 0x40, which import0 sets
+                        // Success is read only from machstatus reaching 64, which import0 sets
                         // after the last block. The label check stops the finish steps from
                         // running twice.
-                        if (this.machstatus == 0x40)
+                        if (this.machstatus == 64)
                         {
                             if (this.label1.Text != "載入完成")
                             {
@@ -831,8 +818,8 @@ namespace TALBETO
                             }
                             return;
                         }
-                        // The last tick without block 0x40 acknowledged ends the load as failed.
-                        if (j == 199)
+                        // The last tick without block 64 acknowledged ends the load as failed.
+                        if (i == 199)
                         {
                             this.label1.Text = "載入失敗";
                             try
@@ -972,11 +959,11 @@ namespace TALBETO
 
         private void metroComboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string str = this.metroComboBox1.SelectedItem.ToString();
+            string model = this.metroComboBox1.SelectedItem.ToString();
             this.metroComboBox2.Items.Clear();
             // Only P112 and P812 get layout choices. For other models the list is left empty, so
             // no layout is selected and replacestr keeps its previous value.
-            if ((str == "P112") || (str == "P812"))
+            if ((model == "P112") || (model == "P812"))
             {
                 this.metroComboBox2.Items.Add("1X1");
                 this.metroComboBox2.Items.Add("1X2");

@@ -260,40 +260,35 @@ namespace TALBETO
              error_stg = "";
              burn = 0;
              machstatus = 0;
-            string msg = (string)ob;
-            string[] array = msg.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            string[] com = new string[2];
-            for (int i = 0; i < array.Length; i++)
+            string param = (string)ob;
+            string[] parts = param.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] portAndModel = new string[2];
+            for (int i = 0; i < parts.Length; i++)
             {
-                com[i] = array[i].ToString();
+                portAndModel[i] = parts[i];
             }
-            string title = com[1].ToString();
+            string model = portAndModel[1].ToString();
             try
             {
-                port = new SerialPort(com[0], 19200, Parity.None, 8, StopBits.One);
+                port = new SerialPort(portAndModel[0], 19200, Parity.None, 8, StopBits.One);
                 port.Open();
                 
                 //------------------------------------READ 3F data---------------------------------
 
-                string cc = "0A AA A0 17 0D FE 00 52 45 41 44 2D 45 40 FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF";
-                string[] mb = cc.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                byte[] read_data3F = new byte[mb.Length];
-                string bcontent = "";
-                for (int i = 0; i < mb.Length; i++)
+                string readRequest = "0A AA A0 17 0D FE 00 52 45 41 44 2D 45 40 FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF FF";
+                string[] requestHex = readRequest.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                for (int i = 0; i < requestHex.Length; i++)
                 {
-                    data[i] = byte.Parse(mb[i], System.Globalization.NumberStyles.AllowHexSpecifier);
-                    bcontent = bcontent + mb[i].ToString() + "-";
+                    data[i] = byte.Parse(requestHex[i], System.Globalization.NumberStyles.AllowHexSpecifier);
                 }
 
                 port.Write(data, 0, data.Length);
                 Thread.Sleep(50);
-                string bb = string.Empty;
                 for (int i = 0; i < data_receiver1.Length; i++)
                 {
                     try
                     {
                         data_receiver1[i] = (byte)port.ReadByte();
-                        bb = data_receiver1[i].ToString();
                         
                     }
                     catch (System.IO.IOException ex)
@@ -305,27 +300,25 @@ namespace TALBETO
                 receiveString = System.BitConverter.ToString(data_receiver1);
                 rparser = "0A-AA-A0-17-0D-F4-" + receiveString;
                 //receiveString.Substring => (start,leng)
-                int strstart = 84;
-                int strleng = 143;
-                string receiveParser = rparser.Substring(strstart,strleng);
-                int a = rparser.Length;
-                rparser2 = rparser.Replace(receiveParser, replacestr);
-                int b = rparser2.Length;
-                bool com1 = rparser.Contains("3F");
-                if (!com1)
+                int layoutStart = 84;
+                int layoutLength = 143;
+                string oldLayout = rparser.Substring(layoutStart,layoutLength);
+                rparser2 = rparser.Replace(oldLayout, replacestr);
+                bool has3F = rparser.Contains("3F");
+                if (!has3F)
                 {
                     error_tag = "1";
                 }
-                bool com2 = false;
-                if ((title == "P112") || (title == "P812"))
+                bool model_check = false;
+                if ((model == "P112") || (model == "P812"))
                 {
-                    com2 = rparser2.Contains("57-44-48-20-43-2D-50-31-31-32");
+                    model_check = rparser2.Contains("57-44-48-20-43-2D-50-31-31-32");
                 }
                 else
                 {
-                    com2 = rparser.Contains("57-44-48-20-43-2D-39-38-32-31");
+                    model_check = rparser.Contains("57-44-48-20-43-2D-39-38-32-31");
                 }
-                if (!com2)
+                if (!model_check)
                 {
                     error_tag = "2";
                     if (error_stg == "")
@@ -351,47 +344,46 @@ namespace TALBETO
             //----------------------------------download data---------------------
             try
             {
-                port = new SerialPort(com[0], 19200, Parity.None, 8, StopBits.One);
+                port = new SerialPort(portAndModel[0], 19200, Parity.None, 8, StopBits.One);
                 port.Open();
                 for (int i = 1; i < 65; i++)
                 {
                     burn = i;
-                    string xcontent = "";
-                    if ((title == "P112") || (title == "P812"))
+                    string row = "";
+                    if ((model == "P112") || (model == "P812"))
                     {
-                        xcontent = ReadDataGridp112(i).TrimEnd();
+                        row = ReadDataGridp112(i).TrimEnd();
                     }
                     else
                     {
-                        xcontent = ReadDataGrid(i).TrimEnd();
+                        row = ReadDataGrid(i).TrimEnd();
                     }
                     
-                    string[] mb = xcontent.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                    byte[] write_data_10 = new byte[mb.Length];
+                    string[] rowHex = row.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     if (i < 64)
                     {
                         for (int u = 0; u < 115; u++)
                         {
-                            data[u] = byte.Parse(mb[u], System.Globalization.NumberStyles.AllowHexSpecifier);
+                            data[u] = byte.Parse(rowHex[u], System.Globalization.NumberStyles.AllowHexSpecifier);
                             data[115] = byte.Parse("FF", System.Globalization.NumberStyles.AllowHexSpecifier);
                         }
                     }
-                    string[] lines2 = rparser.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
-                    string[] lines = rparser2.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] replyHex = rparser.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] patchedHex = rparser2.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
                     if (i == 64)
                     {
-                        if ((title == "P112") || (title == "P812"))
+                        if ((model == "P112") || (model == "P812"))
                         {
                             for (int u = 0; u < 116; u++)
                             {
-                                data[u] = byte.Parse(lines[u], System.Globalization.NumberStyles.AllowHexSpecifier);
+                                data[u] = byte.Parse(patchedHex[u], System.Globalization.NumberStyles.AllowHexSpecifier);
                             }
                         }
                         else
                         {
                             for (int u = 0; u < 116; u++)
                             {
-                                data[u] = byte.Parse(lines2[u], System.Globalization.NumberStyles.AllowHexSpecifier);
+                                data[u] = byte.Parse(replyHex[u], System.Globalization.NumberStyles.AllowHexSpecifier);
                             }
                         }
                     }
@@ -476,7 +468,7 @@ namespace TALBETO
         #region button
         private async void metroButton3_Click(object sender, EventArgs e)
         {
-            string title = this.metroComboBox1.SelectedItem.ToString();
+            string model = this.metroComboBox1.SelectedItem.ToString();
             if ((string)metroComboBox2.SelectedItem == "1X1")
             {
                 replacestr = "3c-3c-c4-c4-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff-ff";
@@ -524,19 +516,19 @@ namespace TALBETO
             try
             {
                 Thread.Sleep(1);
-                ParameterizedThreadStart op = new ParameterizedThreadStart(import0);
+                ParameterizedThreadStart start = new ParameterizedThreadStart(import0);
 
-                ParameterizedThreadStart op2 = new ParameterizedThreadStart(testThread2);
+                ParameterizedThreadStart start2 = new ParameterizedThreadStart(testThread2);
 
-                Thread[] tid = new Thread[2];
+                Thread[] threads = new Thread[2];
 
-                tid[0] = new Thread(op);
+                threads[0] = new Thread(start);
 
-                tid[1] = new Thread(op2);
+                threads[1] = new Thread(start2);
 
-                foreach (Thread t in tid)
+                foreach (Thread worker in threads)
                 {
-                    t.Start(SelComPort.SelectedItem.ToString() + "," + metroComboBox1.SelectedItem.ToString());
+                    worker.Start(SelComPort.SelectedItem.ToString() + "," + metroComboBox1.SelectedItem.ToString());
                 }
                 await Task.Delay(700);
 
@@ -560,15 +552,14 @@ namespace TALBETO
                     return;
                 }
                 label1.Text = "載入中";
-                for (int i2 = 0; i2 < 200; i2++)
+                for (int i = 0; i < 200; i++)
                 {
                     progressBar2.Visible = true;
                     progressBar2.Step = 20;
-                    progressBar2.Value = i2;
+                    progressBar2.Value = i;
                     await Task.Delay(100);
-                    int stand;
-                    stand = i2 - machstatus;
-                    if (stand > 4 && machstatus < 3)
+                    int lag = i - machstatus;
+                    if (lag > 4 && machstatus < 3)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -577,7 +568,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 5 && machstatus < 4)
+                    if (lag > 5 && machstatus < 4)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -586,7 +577,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 8 && machstatus < 5)
+                    if (lag > 8 && machstatus < 5)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -595,7 +586,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 10 && machstatus < 6)
+                    if (lag > 10 && machstatus < 6)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -604,7 +595,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 13 && machstatus < 7)
+                    if (lag > 13 && machstatus < 7)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -613,7 +604,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 16 && machstatus < 8)
+                    if (lag > 16 && machstatus < 8)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -622,7 +613,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 19 && machstatus < 9)
+                    if (lag > 19 && machstatus < 9)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -631,7 +622,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 22 && machstatus < 10)
+                    if (lag > 22 && machstatus < 10)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -640,7 +631,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 25 && machstatus < 11)
+                    if (lag > 25 && machstatus < 11)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -649,7 +640,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 28 && machstatus < 12)
+                    if (lag > 28 && machstatus < 12)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -658,7 +649,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 31 && machstatus < 13)
+                    if (lag > 31 && machstatus < 13)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -667,7 +658,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 32 && machstatus < 14)
+                    if (lag > 32 && machstatus < 14)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -676,7 +667,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 35 && machstatus < 15)
+                    if (lag > 35 && machstatus < 15)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -685,7 +676,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 38 && machstatus < 16)
+                    if (lag > 38 && machstatus < 16)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -694,7 +685,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 41 && machstatus < 17)
+                    if (lag > 41 && machstatus < 17)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -703,7 +694,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 44 && machstatus < 18)
+                    if (lag > 44 && machstatus < 18)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -712,7 +703,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 47 && machstatus < 19)
+                    if (lag > 47 && machstatus < 19)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -721,7 +712,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 50 && machstatus < 20)
+                    if (lag > 50 && machstatus < 20)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -730,7 +721,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 53 && machstatus < 21)
+                    if (lag > 53 && machstatus < 21)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -739,7 +730,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 56 && machstatus < 22)
+                    if (lag > 56 && machstatus < 22)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -748,7 +739,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 59 && machstatus < 23)
+                    if (lag > 59 && machstatus < 23)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -757,7 +748,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 62 && machstatus < 24)
+                    if (lag > 62 && machstatus < 24)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -766,7 +757,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 65 && machstatus < 25)
+                    if (lag > 65 && machstatus < 25)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -775,7 +766,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 68 && machstatus < 26)
+                    if (lag > 68 && machstatus < 26)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -784,7 +775,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 98 && machstatus < 36)
+                    if (lag > 98 && machstatus < 36)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -793,7 +784,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 128 && machstatus < 46)
+                    if (lag > 128 && machstatus < 46)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -802,7 +793,7 @@ namespace TALBETO
                         port.Dispose();
                         return;
                     }
-                    if (stand > 158 && machstatus < 56)
+                    if (lag > 158 && machstatus < 56)
                     {
                         MessageBox.Show("硬體中斷");
                         port.DiscardOutBuffer();
@@ -824,7 +815,7 @@ namespace TALBETO
                         return;
                     }
                     
-                    if (i2 == 199)
+                    if (i == 199)
                     {
                         this.label1.Text = "載入失敗";
                         try
@@ -946,9 +937,9 @@ namespace TALBETO
         #region metorlcombo
         private void metroComboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string title = this.metroComboBox1.SelectedItem.ToString();
+            string model = this.metroComboBox1.SelectedItem.ToString();
             metroComboBox2.Items.Clear();
-            if (title == "P112" || title == "P812")
+            if (model == "P112" || model == "P812")
             {
                 this.metroComboBox2.Items.Add("1X1");
                 this.metroComboBox2.Items.Add("1X2");
