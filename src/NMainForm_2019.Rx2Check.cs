@@ -13,19 +13,14 @@ namespace TALBETO
     {
         /// <summary>
         /// Validates metroTextBox8 on every click and reports problems in newlblone. The expected
-        /// text is groups of two characters joined by "-", as in "AB-CD-EF". stsggg works as an
+        /// text is groups of two characters joined by "-", as in "AB-CD-EF". msgstatus works as an
         /// error flag: "1" means the format check failed, and "" means it passed. The flag alone
         /// decides whether the segment count and caret update run.
         /// </summary>
         private void metroTextBox8_Click(object sender, EventArgs e)
         {
-            string radix = "";
-            string[] rx = new string[0];
-            string tmpstr2 = metroTextBox8.Text;
-            string stspipe = "1";
-            string stsggg = "";
-            string last_1 = "";
-            int tmpint2 = metroTextBox8.Text.Length;
+            string msgstatus = "";
+            string lastword = "";
             //判斷輸入後的資料格式是否正確
             if (metroTextBox8.Text.Length > 2)
             {
@@ -36,15 +31,15 @@ namespace TALBETO
                 { //新增檢查是不是半形  -
                     // The final character is checked here; the earlier ones are checked against
                     // the whole layout further down, so text pasted in one step is judged whole.
-                    last_1 = metroTextBox8.Text.Substring(metroTextBox8.Text.Length - 1, 1);
-                    if (last_1 != "-")
+                    lastword = metroTextBox8.Text.Substring(metroTextBox8.Text.Length - 1, 1);
+                    if (lastword != "-")
                     {
                         // Setting the message and the flag together keeps the label and the later
                         // branch in agreement. Any failing branch must set both.
                         newlblone.Text = "RX2輸入格式錯誤,請重新輸入";
-                        stsggg = "1";
+                        msgstatus = "1";
                     }
-                    else { newlblone.Text = ""; stsggg = ""; }
+                    else { newlblone.Text = ""; msgstatus = ""; }
                 }
                 else
                 {
@@ -52,16 +47,13 @@ namespace TALBETO
                     // or "AB-CD" (5). The last character must then be one of the characters in
                     // letters. IndexOfAny returns -1 when there is no match, so any value below 0
                     // counts as a format error.
-                    last_1 = metroTextBox8.Text.Substring(metroTextBox8.Text.Length - 1, 1);
-                    // indexOfLetter holds the same result that the condition on the next line
-                    // computes again.
-                    int indexOfLetter = last_1.IndexOfAny(letters);
-                    if (last_1.IndexOfAny(letters) < 0)
+                    lastword = metroTextBox8.Text.Substring(metroTextBox8.Text.Length - 1, 1);
+                    if (lastword.IndexOfAny(letters) < 0)
                     {
                         newlblone.Text = "RX2輸入格式錯誤,請重新輸入";
-                        stsggg = "1";
+                        msgstatus = "1";
                     }
-                    else { newlblone.Text = ""; stsggg = ""; }
+                    else { newlblone.Text = ""; msgstatus = ""; }
                 }
             }
             // Lengths 1 and 2 fall outside the first block, because it requires more than 2
@@ -74,25 +66,24 @@ namespace TALBETO
                     // With 1 or 2 characters no separator is expected yet, so the last character
                     // must come from letters. A "-" typed as the first or second character is
                     // reported as a format error.
-                    last_1 = metroTextBox8.Text.Substring(metroTextBox8.Text.Length - 1, 1);
-                    int indexOfLetter = last_1.IndexOfAny(letters);
-                    if (last_1.IndexOfAny(letters) < 0)
+                    lastword = metroTextBox8.Text.Substring(metroTextBox8.Text.Length - 1, 1);
+                    if (lastword.IndexOfAny(letters) < 0)
                     {
                         newlblone.Text = "RX2輸入格式錯誤,請重新輸入";
-                        stsggg = "1";
+                        msgstatus = "1";
                     }
-                    else { newlblone.Text = ""; stsggg = ""; }
+                    else { newlblone.Text = ""; msgstatus = ""; }
                 }
             }
             // Empty text is always accepted. It clears the message and the flag, so removing
             // everything never leaves an old error on screen.
-            if (metroTextBox8.Text.Length == 0) { newlblone.Text = ""; stsggg = ""; }
+            if (metroTextBox8.Text.Length == 0) { newlblone.Text = ""; msgstatus = ""; }
             // The characters before the last one are held to the same layout.
-            if (!PanelTables.FollowsLayout(metroTextBox8.Text, letters)) { newlblone.Text = "RX2輸入格式錯誤,請重新輸入"; stsggg = "1"; }
+            if (!PanelTables.FollowsLayout(metroTextBox8.Text, letters)) { newlblone.Text = "RX2輸入格式錯誤,請重新輸入"; msgstatus = "1"; }
 
             // Segment counting and the length limit run only when the last format check passed. A
             // failed check skips straight to moving the caret.
-            if (stsggg == "")
+            if (msgstatus == "")
             {
                 // The selection starts at the end of the text, which puts the caret after the last
                 // character so typing continues from there.

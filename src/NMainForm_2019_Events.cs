@@ -15,7 +15,7 @@ namespace TALBETO
         /// </summary>
         private void metroTextBox1_Click(object sender, EventArgs e)
         {
-            string tmpd = "1"; //1:error, 空字串:正常
+            string msgstatus = "1"; //1:error, 空字串:正常
             string lastword = "";
 
             // The final character of the text is judged first. Lengths that are multiples of 3
@@ -32,11 +32,11 @@ namespace TALBETO
                     lastword = metroTextBox1.Text.Substring(metroTextBox1.Text.Length - 1, 1);
                     if (lastword != "-")
                     {
-                        newlblone.Text = "TX輸入格式錯誤,請重新輸入"; tmpd = "1";
+                        newlblone.Text = "TX輸入格式錯誤,請重新輸入"; msgstatus = "1";
                     }
                     else
                     {
-                        newlblone.Text = ""; tmpd = "";
+                        newlblone.Text = ""; msgstatus = "";
                     }
                 }
                 #endregion                
@@ -46,11 +46,11 @@ namespace TALBETO
                     lastword = metroTextBox1.Text.Substring(metroTextBox1.Text.Length - 1, 1);
                     if (lastword.IndexOfAny(letters) < 0)
                     {
-                        newlblone.Text = "TX輸入格式錯誤,請重新輸入"; tmpd = "1";
+                        newlblone.Text = "TX輸入格式錯誤,請重新輸入"; msgstatus = "1";
                     }
                     else
                     {
-                        newlblone.Text = ""; tmpd = "";
+                        newlblone.Text = ""; msgstatus = "";
                     }
                 }
                 #endregion
@@ -63,24 +63,24 @@ namespace TALBETO
                 lastword = metroTextBox1.Text.Substring(metroTextBox1.Text.Length - 1, 1);
                 if (lastword.IndexOfAny(letters) < 0)
                 {
-                    newlblone.Text = "TX輸入格式錯誤,請重新輸入"; tmpd = "1";
+                    newlblone.Text = "TX輸入格式錯誤,請重新輸入"; msgstatus = "1";
                 }
                 else
                 {
-                    newlblone.Text = ""; tmpd = "";
+                    newlblone.Text = ""; msgstatus = "";
                 }
             }
             // An empty box counts as valid: the error label is cleared, and the group count below
             // becomes 0.
-            if (metroTextBox1.Text.Length == 0) { newlblone.Text = ""; tmpd = ""; }
+            if (metroTextBox1.Text.Length == 0) { newlblone.Text = ""; msgstatus = ""; }
             // The characters before the last one are held to the same layout.
-            if (!PanelTables.FollowsLayout(metroTextBox1.Text, letters)) { newlblone.Text = "TX輸入格式錯誤,請重新輸入"; tmpd = "1"; }
+            if (!PanelTables.FollowsLayout(metroTextBox1.Text, letters)) { newlblone.Text = "TX輸入格式錯誤,請重新輸入"; msgstatus = "1"; }
            
 
-            // Exactly one of the three branches above sets tmpd, because their length ranges
+            // Exactly one of the three branches above sets msgstatus, because their length ranges
             // (above 2, 1 to 2, and 0) do not overlap, and the layout check can only set it to
             // "1". It is "" here only when the text passed.
-            if (tmpd == "")
+            if (msgstatus == "")
             {
                 // This starts the selection at the end of the text, after the last character.
                 metroTextBox1.Select(metroTextBox1.Text.Length, metroTextBox1.Text.Length - 1);
@@ -582,7 +582,7 @@ namespace TALBETO
         /// </summary>
         private void metroTextBox7_Click(object sender, EventArgs e)
         {
-            string tmpd = "1"; //1:error, 空字串:正常
+            string msgstatus = "1"; //1:error, 空字串:正常
             string lastword = "";
 
             // The last character is checked first. Multiples of 3 are hyphen slots, and other
@@ -597,11 +597,11 @@ namespace TALBETO
                     lastword = metroTextBox7.Text.Substring(metroTextBox7.Text.Length - 1, 1);
                     if (lastword != "-")
                     {
-                        newlblone.Text = "RX輸入格式錯誤,請重新輸入"; tmpd = "1";
+                        newlblone.Text = "RX輸入格式錯誤,請重新輸入"; msgstatus = "1";
                     }
                     else
                     {
-                        newlblone.Text = ""; tmpd = "";
+                        newlblone.Text = ""; msgstatus = "";
                     }
                 }
                 #endregion                
@@ -611,11 +611,11 @@ namespace TALBETO
                     lastword = metroTextBox7.Text.Substring(metroTextBox7.Text.Length - 1, 1);
                     if (lastword.IndexOfAny(letters) < 0)
                     {
-                        newlblone.Text = "RX輸入格式錯誤,請重新輸入"; tmpd = "1";
+                        newlblone.Text = "RX輸入格式錯誤,請重新輸入"; msgstatus = "1";
                     }
                     else
                     {
-                        newlblone.Text = ""; tmpd = "";
+                        newlblone.Text = ""; msgstatus = "";
                     }
                 }
                 #endregion
@@ -627,21 +627,21 @@ namespace TALBETO
                 lastword = metroTextBox7.Text.Substring(metroTextBox7.Text.Length - 1, 1);
                 if (lastword.IndexOfAny(letters) < 0)
                 {
-                    newlblone.Text = "RX輸入格式錯誤,請重新輸入"; tmpd = "1";
+                    newlblone.Text = "RX輸入格式錯誤,請重新輸入"; msgstatus = "1";
                 }
                 else
                 {
-                    newlblone.Text = ""; tmpd = "";
+                    newlblone.Text = ""; msgstatus = "";
                 }
             }
             // An empty RX box is valid. The label is cleared, and RXTID becomes 0 below.
-            if (metroTextBox7.Text.Length == 0) { newlblone.Text = ""; tmpd = ""; }
+            if (metroTextBox7.Text.Length == 0) { newlblone.Text = ""; msgstatus = ""; }
             // The characters before the last one are held to the same layout.
-            if (!PanelTables.FollowsLayout(metroTextBox7.Text, letters)) { newlblone.Text = "RX輸入格式錯誤,請重新輸入"; tmpd = "1"; }
+            if (!PanelTables.FollowsLayout(metroTextBox7.Text, letters)) { newlblone.Text = "RX輸入格式錯誤,請重新輸入"; msgstatus = "1"; }
 
-            // Only one of the length branches above set tmpd, because their length ranges do not
-            // overlap; the layout check can only set it to "1".
-            if (tmpd == "")
+            // Only one of the length branches above set msgstatus, because their length ranges do
+            // not overlap; the layout check can only set it to "1".
+            if (msgstatus == "")
             {
                 metroTextBox7.Select(metroTextBox7.Text.Length, metroTextBox7.Text.Length - 1);
 

@@ -20,8 +20,6 @@ namespace TALBETO
         {
             string[] TXOUT = new string[0];
             string t1 = this.metroTextBox1.Text;
-            // This flag is not read later in this method; errorMsgTrue is what gates the split.
-            string t3 = "1";//錯誤旗標
             // Holds "1" after a rejection and "0" after the characters pass, as a string
             // flag rather than a bool.
             string errorMsgTrue = "";//錯誤訊息
@@ -263,8 +261,6 @@ namespace TALBETO
                     }
                 }
             }
-            int stringLenth;
-            stringLenth = this.metroTextBox1.Text.Length;
 
             // The text length is read again because the character check above may have cleared the
             // box.
@@ -682,9 +678,6 @@ namespace TALBETO
                 // An empty box also clears any earlier warning.
                 newlblone.Text = "";
             }
-            int stringLenth;
-
-            stringLenth = this.metroTextBox7.Text.Length;
 
             // Shorter than three characters means no complete byte, so the status label is reset
             // instead.
@@ -861,9 +854,6 @@ namespace TALBETO
             {
                 newlblone.Text = "";
             }
-            int stringLenth;
-
-            stringLenth = this.metroTextBox8.Text.Length;
 
             if (this.metroTextBox8.Text.Length > 2)
             {

@@ -237,7 +237,6 @@ namespace TALBETO
             // chars is taken from the text as it stands at this point. The checks below keep using
             // it even after a branch empties the box.
             var chars = this.metroTextBox1.Text.ToCharArray();
-            var inputE = false;
             if (chars.Length != 0)
             {
                 for (int i = 0; i < chars.Length; i++)
@@ -268,7 +267,6 @@ namespace TALBETO
 
             // From here on the length is read again from the box, so text cleared above counts as
             // empty and skips the split.
-            int l1 = this.metroTextBox1.Text.Length;
             // Fewer than three characters cannot hold a byte and separator, so only the status
             // label is reset.
             if (this.metroTextBox1.Text.Length > 2)
@@ -797,7 +795,6 @@ namespace TALBETO
         {
 
             var chars = this.metroTextBox7.Text.ToCharArray();
-            var inputE = false;
             if (chars.Length != 0)
             {
                 for (int i = 0; i < chars.Length; i++)
@@ -824,7 +821,6 @@ namespace TALBETO
                 // An empty RX field only clears the message. Its count label is left unchanged.
                 newlblone.Text = "";
             }
-            int l1 = this.metroTextBox7.Text.Length;
             // Text under three characters skips the split, so its count is not refreshed here.
             if (this.metroTextBox7.Text.Length > 2)
             {
@@ -1012,7 +1008,6 @@ namespace TALBETO
         private void metroTextBox8_Click(object sender, EventArgs e)
         {
             var chars = this.metroTextBox8.Text.ToCharArray();
-            var inputE = false;
             if (chars.Length != 0)
             {
                 for (int i = 0; i < chars.Length; i++)
@@ -1039,7 +1034,6 @@ namespace TALBETO
                 newlblone.Text = "";
             }
 
-            int l1 = this.metroTextBox8.Text.Length;
             // Text under three characters skips the split and leaves the count unchanged.
             if (this.metroTextBox8.Text.Length > 2)
             {

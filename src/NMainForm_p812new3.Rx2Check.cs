@@ -14,71 +14,64 @@ namespace TALBETO
     {
 		private void metroTextBox8_Click(object sender, EventArgs e)
         {
-        	String notes="";
-            string[] mydata = new string[] { };
-            string OLD_mac=metroTextBox8.Text;
-            string byroom2="1";
-            string error1="";
-            string Elllls="";
-            int rxlen=metroTextBox8.Text.Length;
+            string msgstatus="";
+            string lastword="";
             if(metroTextBox8.Text.Length>2)
             {
 	            if(metroTextBox8.Text.Length%3==0)
 	            {
-	            	Elllls=metroTextBox8.Text.Substring((metroTextBox8.Text.Length-1),1);
-	            	if(Elllls !="-")
+	            	lastword=metroTextBox8.Text.Substring((metroTextBox8.Text.Length-1),1);
+	            	if(lastword !="-")
 	            	{
 	            		newlblone.Text="RX2輸入格式錯誤,請重新輸入";
-	            		error1="1";
+	            		msgstatus="1";
 	            	}
 	            	else
 	            	{
 	            		newlblone.Text="";
-	            		error1="";
+	            		msgstatus="";
 	            	}
 	            }
 	            else
 	            {
-	            	Elllls=metroTextBox8.Text.Substring((metroTextBox8.Text.Length-1),1);
-	            	int index = Elllls.IndexOfAny(letters);
-	            	if(Elllls.IndexOfAny(letters)<0)
+	            	lastword=metroTextBox8.Text.Substring((metroTextBox8.Text.Length-1),1);
+	            	if(lastword.IndexOfAny(letters)<0)
 	            	{
 	            		newlblone.Text="RX2輸入格式錯誤,請重新輸入";
-	            		error1="1";
+	            		msgstatus="1";
 	            	}
 	            	else
 	            	{
 	            		newlblone.Text="";
-	            		error1="";
+	            		msgstatus="";
 	            	}
 	            }
             }
 			if(metroTextBox8.Text.Length>0 && !(metroTextBox8.Text.Length>2))
 			{
-				Elllls=metroTextBox8.Text.Substring((metroTextBox8.Text.Length-1),1);
-	            	int index = Elllls.IndexOfAny(letters);
-	            	if(Elllls.IndexOfAny(letters)<0)
+				lastword=metroTextBox8.Text.Substring((metroTextBox8.Text.Length-1),1);
+	            	if(lastword.IndexOfAny(letters)<0)
 	            	{
 	            		newlblone.Text="RX2輸入格式錯誤,請重新輸入";
-	            		error1="1";
+	            		msgstatus="1";
 	            	}
 	            	else
 	            	{
 	            		newlblone.Text="";
-	            		error1="";
+	            		msgstatus="";
 	            	}
 			}
 			if(metroTextBox8.Text.Length==0)
             {
 				newlblone.Text="";
-	            error1="";
+	            msgstatus="";
             }
 			if(!PanelTables.FollowsLayout(metroTextBox8.Text, letters))
 			{
 				newlblone.Text="RX2輸入格式錯誤,請重新輸入";
-				error1="1";
+				msgstatus="1";
 			}
-            if(error1=="")
+            if(msgstatus=="")
 			{
 				metroTextBox8.Select(metroTextBox8.Text.Length, (metroTextBox8.Text.Length-1));
 				try

@@ -15,19 +15,9 @@ namespace TALBETO
         /// </summary>
         private void metroTextBox1_Click(object sender, EventArgs e)
         {
-            string txt = "";
-
-            string[] arrMsg = new string[0];
-
-            string strMsg = metroTextBox1.Text;
-
-            string strarry = "1";
-
             string msgstatus = "";
 
-            string b = "";
-
-            int i = metroTextBox1.Text.Length;
+            string lastword = "";
 
 
 
@@ -43,8 +33,8 @@ namespace TALBETO
                 if (metroTextBox1.Text.Length % 3 == 0)
                 {
                     
-                    b = metroTextBox1.Text.Substring(metroTextBox1.Text.Length - 1, 1);
-                    if (b != "-")
+                    lastword = metroTextBox1.Text.Substring(metroTextBox1.Text.Length - 1, 1);
+                    if (lastword != "-")
                     {
                         this.newlblone.Text = "TX輸入格式錯誤,請重新輸入";
                         msgstatus = "1";
@@ -61,9 +51,8 @@ namespace TALBETO
 
                     // Any other length puts the last character inside a pair, so it has to be one
                     // of the characters in letters. IndexOfAny returns -1 when it is not.
-                    b = metroTextBox1.Text.Substring(metroTextBox1.Text.Length - 1, 1);
-                    var index = b.IndexOfAny(letters);
-                    if (b.IndexOfAny(letters) < 0)
+                    lastword = metroTextBox1.Text.Substring(metroTextBox1.Text.Length - 1, 1);
+                    if (lastword.IndexOfAny(letters) < 0)
                     {
                         this.newlblone.Text = "TX輸入格式錯誤,請重新輸入";
                         msgstatus = "1";
@@ -81,9 +70,8 @@ namespace TALBETO
             // yet and only the letters test is used.
             if (metroTextBox1.Text.Length > 0 && metroTextBox1.Text.Length <= 2)
             {
-                b = metroTextBox1.Text.Substring(metroTextBox1.Text.Length - 1,1);
-                var index = b.IndexOfAny(letters);
-                if (b.IndexOfAny(letters) < 0)
+                lastword = metroTextBox1.Text.Substring(metroTextBox1.Text.Length - 1,1);
+                if (lastword.IndexOfAny(letters) < 0)
                 {
                     this.newlblone.Text = "TX輸入格式錯誤,請重新輸入";
                     msgstatus = "1";
@@ -483,19 +471,9 @@ namespace TALBETO
         /// </summary>
         private void metroTextBox7_Click(object sender, EventArgs e)
         {
-            string txt = "";
-
-            string[] arrMsg = new string[0];
-
-            string strMsg = metroTextBox7.Text;
-
-            string strarry = "1";
-
             string msgstatus = "";
 
-            string c = "";
-
-            int d = metroTextBox7.Text.Length;
+            string lastword = "";
 
 
 
@@ -508,8 +486,8 @@ namespace TALBETO
                 if (metroTextBox7.Text.Length % 3 == 0)
                 {
 
-                    c = metroTextBox7.Text.Substring(metroTextBox7.Text.Length - 1, 1);
-                    if (c != "-")
+                    lastword = metroTextBox7.Text.Substring(metroTextBox7.Text.Length - 1, 1);
+                    if (lastword != "-")
                     {
                         this.newlblone.Text = "RX輸入格式錯誤,請重新輸入";
                         msgstatus = "1";
@@ -526,9 +504,8 @@ namespace TALBETO
 
                     // Any other length puts the last character inside a pair, so it must be in
                     // letters.
-                    c = metroTextBox7.Text.Substring(metroTextBox7.Text.Length - 1, 1);
-                    var index = c.IndexOfAny(letters);
-                    if (c.IndexOfAny(letters) < 0)
+                    lastword = metroTextBox7.Text.Substring(metroTextBox7.Text.Length - 1, 1);
+                    if (lastword.IndexOfAny(letters) < 0)
                     {
                         this.newlblone.Text = "RX輸入格式錯誤,請重新輸入";
                         msgstatus = "1";
@@ -545,9 +522,8 @@ namespace TALBETO
             // One or two characters can only be the first pair, so only the letters test applies.
             if (metroTextBox7.Text.Length > 0 && metroTextBox7.Text.Length <= 2)
             {
-                c = metroTextBox7.Text.Substring(metroTextBox7.Text.Length - 1, 1);
-                var index = c.IndexOfAny(letters);
-                if (c.IndexOfAny(letters) < 0)
+                lastword = metroTextBox7.Text.Substring(metroTextBox7.Text.Length - 1, 1);
+                if (lastword.IndexOfAny(letters) < 0)
                 {
                     this.newlblone.Text = "RX輸入格式錯誤,請重新輸入";
                     msgstatus = "1";
