@@ -385,14 +385,14 @@ namespace TALBETO
 					{
 						if (model == "P112" || model == "P812")
 						{
-							for (int ix = 0; ix < 116; ix++)
+							for (int ix = 0; ix < data.Length; ix++)
 							{
 								data[ix] = byte.Parse(patchedHex[ix], System.Globalization.NumberStyles.AllowHexSpecifier);
 							}
 						}
 						else
 						{
-							for (int ix = 0; ix < 116; ix++)
+							for (int ix = 0; ix < data.Length; ix++)
 							{
 								data[ix] = byte.Parse(replyHex[ix], System.Globalization.NumberStyles.AllowHexSpecifier);
 							}
@@ -954,7 +954,7 @@ namespace TALBETO
 			try
 			{
 				SerialPort sp = (SerialPort)sender;
-				int expectedLength = 8;
+				int expectedLength = Buffer.Length;
 				// Reads gather into Buffer until 8 bytes have arrived. Rcved tracks how many are
 				// held so far.
 				Rcved += sp.Read(Buffer, Rcved, expectedLength - Rcved);

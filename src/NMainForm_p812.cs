@@ -376,7 +376,7 @@ namespace TALBETO
 						// received.
 						if ((model == "P112") || (model == "P812"))
 						{
-							for (int j = 0; j < 116; ++j)
+							for (int j = 0; j < data.Length; ++j)
 							{
 								data[j] = byte.Parse(patchedHex[j], System.Globalization.NumberStyles.AllowHexSpecifier);
 							}
@@ -384,7 +384,7 @@ namespace TALBETO
 					
 						else
 						{
-							for (int j = 0; j < 116; ++j)
+							for (int j = 0; j < data.Length; ++j)
 							{
 								data[j] = byte.Parse(replyHex[j], System.Globalization.NumberStyles.AllowHexSpecifier);
 							}
@@ -887,7 +887,7 @@ namespace TALBETO
 			try
 			{
 				SerialPort sp = (SerialPort)sender;
-				Rcved += sp.Read(Buffer, Rcved, 8 - Rcved);
+				Rcved += sp.Read(Buffer, Rcved, Buffer.Length - Rcved);
 			}
 			catch { }
 		}

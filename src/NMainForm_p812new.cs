@@ -378,7 +378,7 @@ namespace TALBETO
                         if (model == "P112" || model == "P812")
                         {
                             int sendindex21 = 0;
-                            while (sendindex21 < 116)
+                            while (sendindex21 < data.Length)
                             {
                                 data[sendindex21] = byte.Parse(patchedHex[sendindex21], System.Globalization.NumberStyles.AllowHexSpecifier);
                                 sendindex21++;
@@ -388,7 +388,7 @@ namespace TALBETO
                         else
                         {
                             int sendindex2 = 0;
-                            while (sendindex2 < 116)
+                            while (sendindex2 < data.Length)
                             {
                                 data[sendindex2] = byte.Parse(replyHex[sendindex2], System.Globalization.NumberStyles.AllowHexSpecifier);
                                 sendindex2++;
@@ -1012,7 +1012,7 @@ namespace TALBETO
                 SerialPort sp = (SerialPort)sender;
                 // This reads into Buffer until 8 bytes have arrived in total. Rcved is the fill
                 // position and must be reset by the caller before the next frame.
-                Rcved += sp.Read(Buffer, Rcved, 8 - Rcved);
+                Rcved += sp.Read(Buffer, Rcved, Buffer.Length - Rcved);
             }
             catch
             { }

@@ -369,14 +369,14 @@ namespace TALBETO
                     {
                         if ((model == "P112") || (model == "P812"))
                         {
-                            for (int m = 0; m < 116; m++)
+                            for (int m = 0; m < this.data.Length; m++)
                             {
                                 this.data[m] = byte.Parse(patchedHex[m], NumberStyles.AllowHexSpecifier);
                             }
                         }
                         else
                         {
-                            for (int n = 0; n < 116; n++)
+                            for (int n = 0; n < this.data.Length; n++)
                             {
                                 this.data[n] = byte.Parse(replyHex[n], NumberStyles.AllowHexSpecifier);
                             }
@@ -891,7 +891,7 @@ namespace TALBETO
                 // Accumulates up to 8 bytes in Buffer across events. Each read asks only for what
                 // is still missing (8 − Rcved). Rcved must be reset by the caller before the next
                 // frame.
-                this.Rcved += port.Read(this.Buffer, this.Rcved, 8 - this.Rcved);
+                this.Rcved += port.Read(this.Buffer, this.Rcved, this.Buffer.Length - this.Rcved);
             }
             catch
             {

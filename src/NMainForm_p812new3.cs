@@ -374,14 +374,14 @@ namespace TALBETO
                     {
                         if ((model == "P112") || (model == "P812"))
                         {
-                            for (int u = 0; u < 116; u++)
+                            for (int u = 0; u < data.Length; u++)
                             {
                                 data[u] = byte.Parse(patchedHex[u], System.Globalization.NumberStyles.AllowHexSpecifier);
                             }
                         }
                         else
                         {
-                            for (int u = 0; u < 116; u++)
+                            for (int u = 0; u < data.Length; u++)
                             {
                                 data[u] = byte.Parse(replyHex[u], System.Globalization.NumberStyles.AllowHexSpecifier);
                             }
@@ -866,7 +866,7 @@ namespace TALBETO
             try
             {
                 SerialPort sp = (SerialPort)sender;
-                Rcved += sp.Read(Buffer, Rcved, 8 - Rcved);
+                Rcved += sp.Read(Buffer, Rcved, Buffer.Length - Rcved);
             }
             catch
             {
