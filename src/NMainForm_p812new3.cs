@@ -63,9 +63,9 @@ namespace TALBETO
                 using (WebClient wc = new WebClient())
                 {
                     var json = wc.DownloadString("http://updates.example/webservice/service.php");
-                    var user = JsonConvert.DeserializeObject<JsonString>(json);
+                    var latest = JsonConvert.DeserializeObject<JsonString>(json);
                     string version = ConfigurationManager.AppSettings["version"].ToString();
-                    if (version != user.version)
+                    if (version != latest.version)
                     {
                         DialogResult result;
                         result = MessageBox.Show("已有新版軟體是否要更新?", "WDH 軟體更新", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
@@ -254,7 +254,7 @@ namespace TALBETO
         }
         #endregion
 
-        #region port iprot
+        #region port import
         public void import0(Object ob)
         {
              error_stg = "";
@@ -848,7 +848,7 @@ namespace TALBETO
 
         }
         #endregion       
-        #region timer ievent
+        #region timer event
         private void timer1_Tick(object sender, EventArgs e)
         {
             counter++;
@@ -934,7 +934,7 @@ namespace TALBETO
         }
         #endregion
 
-        #region metorlcombo
+        #region metro combo
         private void metroComboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
             string model = this.metroComboBox1.SelectedItem.ToString();
