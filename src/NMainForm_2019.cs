@@ -71,68 +71,68 @@ namespace TALBETO
 			}
 			else
 			{
-				// t becomes "1" when any field differs from its empty default. The chain stops at
-				// the first changed field.
-				string t = "";
+				// isdata becomes "1" when any field differs from its empty default. The chain stops
+				// at the first changed field.
+				string isdata = "";
 				if (this.metroTextBox5.Text != "")
 				{
-					t = "1";
+					isdata = "1";
 				}
 				else if (metroTextBox1.Text != "")
 				{
-					t = "1";
+					isdata = "1";
 				}
 				else if (cmbrelay.SelectedIndex != 0)
 				{
-					t = "1";
+					isdata = "1";
 				}
 				else if (Keybtn.SelectedIndex != 0)
 				{
-					t = "1";
+					isdata = "1";
 				}
 				else if (comboBox1.SelectedIndex != 0)
 				{
-					t = "1";
+					isdata = "1";
 				}
 				else if (comboBox2.Text != "")
 				{
-					t = "1";
+					isdata = "1";
 				}
 				else if (metroTextBox7.Text != "")
 				{
-					t = "1";
+					isdata = "1";
 				}
 				else if (metroTextBox8.Text != "")
 				{
-					t = "1";
+					isdata = "1";
 				}
 				else if (comboBox3.Text != "")
 				{
-					t = "1";
+					isdata = "1";
 				}
 				else if (comboBox4.Text != "")
 				{
-					t = "1";
+					isdata = "1";
 				}
 				else if (checkBox4.Checked)
 				{
-					t = "1";
+					isdata = "1";
 				}
 				else if (metroTrackBar1.Value.ToString() != "0")
 				{
-					t = "1";
+					isdata = "1";
 				}
 				else if (comboBox5.Text != "")
 				{
-					t = "1";
+					isdata = "1";
 				}
 				else if (txtnote.Text != "")
 				{
-					t = "1";
+					isdata = "1";
 				}
 				else if (checkBox1.Checked)
 				{
-					t = "1";
+					isdata = "1";
 				}
 				// defaultmetro 0 is mapped to 1 before getdata, so index 0 is never passed.
 				int defaultbtn = defaultmetro;
@@ -140,7 +140,7 @@ namespace TALBETO
 				{
 					defaultbtn = 1;
 				}
-				if (t == "1")
+				if (isdata == "1")
 				{
 					// The current entry is collected before the save prompt, so the written file
 					// includes it.

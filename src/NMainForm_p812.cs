@@ -72,69 +72,69 @@ namespace TALBETO
 			}
 			else
 			{
-				String getstatus;
-				getstatus = "";
+				String isdata;
+				isdata = "";
 				// The chain stops at the first non-empty field. Only whether something was entered
 				// matters, not which field it was.
 				if (metroTextBox5.Text != "")
 				{
-					getstatus = "1";
+					isdata = "1";
 				}
 				else if (metroTextBox1.Text != "")
 				{
-					getstatus = "1";
+					isdata = "1";
 				}
 				else if (cmbrelay.SelectedIndex != 0)
 				{
-					getstatus = "1";
+					isdata = "1";
 				}
 				else if (Keybtn.SelectedIndex != 0)
 				{
-					getstatus = "1";
+					isdata = "1";
 				}
 				else if (comboBox1.SelectedIndex != 0)
 				{
-					getstatus = "1";
+					isdata = "1";
 				}
 				else if (comboBox2.Text != "")
 				{
-					getstatus = "1";
+					isdata = "1";
 				}
 				else if (metroTextBox7.Text != "")
 				{
-					getstatus = "1";
+					isdata = "1";
 				}
 				else if (metroTextBox8.Text != "")
 				{
-					getstatus = "1";
+					isdata = "1";
 				}
 				else if (comboBox3.Text != "")
 				{
-					getstatus = "1";
+					isdata = "1";
 				}
 				else if (comboBox4.Text != "")
 				{
-					getstatus = "1";
+					isdata = "1";
 				}
 				else if (checkBox4.Checked)
 				{
-					getstatus = "1";
+					isdata = "1";
 				}
 				else if (metroTrackBar1.Value.ToString() != "0")
 				{
-					getstatus = "1";
+					isdata = "1";
 				}
 				else if (comboBox5.Text != "")
 				{
-					getstatus = "1";
+					isdata = "1";
 				}
 				else if (txtnote.Text != "")
 				{
-					getstatus = "1";
+					isdata = "1";
 				}
 				else if (checkBox1.Checked == true)
 				{
-					getstatus = "1";
+					isdata = "1";
 				}
 				int newdefaultmetro;
 				newdefaultmetro = defaultmetro;
@@ -144,7 +144,7 @@ namespace TALBETO
 				{
 					newdefaultmetro = 1;
 				}
-				if (getstatus == "1")
+				if (isdata == "1")
 				{
 					getdata(newdefaultmetro);
 					if (MessageBox.Show("是否儲存檔案?", "GALMERIA Panel Editor", MessageBoxButtons.YesNo) == DialogResult.Yes)

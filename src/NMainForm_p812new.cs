@@ -77,30 +77,30 @@ namespace TALBETO
             }
                else 
             {
-                String tag = "";
-                // tag becomes "1" as soon as any one field differs from its default. The else-if
+                String isdata = "";
+                // isdata becomes "1" as soon as any one field differs from its default. The else-if
                 // chain stops at the first field that differs.
-                if (metroTextBox5.Text != "") { tag = "1"; }
-                else if (metroTextBox1.Text != "") { tag = "1"; }
-                else if (cmbrelay.SelectedIndex != 0) { tag = "1"; }
-                else if (Keybtn.SelectedIndex != 0) { tag = "1"; }
-                else if (comboBox1.SelectedIndex != 0) { tag = "1"; }
-                else if (comboBox2.Text != "") { tag = "1"; }
-                else if (metroTextBox7.Text != "") { tag = "1"; }
-                else if (metroTextBox8.Text != "") { tag = "1"; }
-                else if (comboBox3.Text != "") { tag = "1"; }
-                else if (comboBox4.Text != "") { tag = "1"; }
-                else if (checkBox4.Checked == true) { tag = "1"; }
-                else if (metroTrackBar1.Value.ToString() != "0") { tag = "1"; }
-                else if (comboBox5.Text != "") { tag = "1"; }
-                else if (txtnote.Text != "") { tag = "1"; }
-                else if (checkBox1.Checked == true) { tag = "1"; }
+                if (metroTextBox5.Text != "") { isdata = "1"; }
+                else if (metroTextBox1.Text != "") { isdata = "1"; }
+                else if (cmbrelay.SelectedIndex != 0) { isdata = "1"; }
+                else if (Keybtn.SelectedIndex != 0) { isdata = "1"; }
+                else if (comboBox1.SelectedIndex != 0) { isdata = "1"; }
+                else if (comboBox2.Text != "") { isdata = "1"; }
+                else if (metroTextBox7.Text != "") { isdata = "1"; }
+                else if (metroTextBox8.Text != "") { isdata = "1"; }
+                else if (comboBox3.Text != "") { isdata = "1"; }
+                else if (comboBox4.Text != "") { isdata = "1"; }
+                else if (checkBox4.Checked == true) { isdata = "1"; }
+                else if (metroTrackBar1.Value.ToString() != "0") { isdata = "1"; }
+                else if (comboBox5.Text != "") { isdata = "1"; }
+                else if (txtnote.Text != "") { isdata = "1"; }
+                else if (checkBox1.Checked == true) { isdata = "1"; }
 
                 // A defaultmetro of 0 is mapped to 1 before getdata is called, so getdata never
                 // receives 0 here.
                 int df = defaultmetro;
                 if (df == 0) { df = 1; }
-                if (tag =="1")
+                if (isdata =="1")
                 {
               
                     getdata(df);

@@ -65,69 +65,69 @@ namespace TALBETO
             }
             else
             {
-                string str = "";
+                string isdata = "";
                 // Any field that differs from its empty or default state marks the form as dirty.
                 // The first match is enough, so the rest of the chain is skipped. Add new fields
                 // to this chain or they will not trigger the save prompt.
                 if (this.metroTextBox5.Text != "")
                 {
-                    str = "1";
+                    isdata = "1";
                 }
                 else if (this.metroTextBox1.Text != "")
                 {
-                    str = "1";
+                    isdata = "1";
                 }
                 else if (this.cmbrelay.SelectedIndex != 0)
                 {
-                    str = "1";
+                    isdata = "1";
                 }
                 else if (this.Keybtn.SelectedIndex != 0)
                 {
-                    str = "1";
+                    isdata = "1";
                 }
                 else if (this.comboBox1.SelectedIndex != 0)
                 {
-                    str = "1";
+                    isdata = "1";
                 }
                 else if (this.comboBox2.Text != "")
                 {
-                    str = "1";
+                    isdata = "1";
                 }
                 else if (this.metroTextBox7.Text != "")
                 {
-                    str = "1";
+                    isdata = "1";
                 }
                 else if (this.metroTextBox8.Text != "")
                 {
-                    str = "1";
+                    isdata = "1";
                 }
                 else if (this.comboBox3.Text != "")
                 {
-                    str = "1";
+                    isdata = "1";
                 }
                 else if (this.comboBox4.Text != "")
                 {
-                    str = "1";
+                    isdata = "1";
                 }
                 else if (this.checkBox4.Checked)
                 {
-                    str = "1";
+                    isdata = "1";
                 }
                 else if (this.metroTrackBar1.Value.ToString() != "0")
                 {
-                    str = "1";
+                    isdata = "1";
                 }
                 else if (this.comboBox5.Text != "")
                 {
-                    str = "1";
+                    isdata = "1";
                 }
                 else if (this.txtnote.Text != "")
                 {
-                    str = "1";
+                    isdata = "1";
                 }
                 else if (this.checkBox1.Checked)
                 {
-                    str = "1";
+                    isdata = "1";
                 }
                 // A defaultmetro of 0 is treated as 1 before getdata runs, so the data is always
                 // gathered for a valid index.
@@ -136,7 +136,7 @@ namespace TALBETO
                 {
                     defaultmetro = 1;
                 }
-                if (str == "1")
+                if (isdata == "1")
                 {
                     // Form values are gathered into the file buffer before the prompt, so
                     // WriteFile saves the current values.
