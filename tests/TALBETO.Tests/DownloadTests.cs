@@ -127,11 +127,11 @@ namespace TALBETO.Tests
             {
                 w.Load("載入失敗");
 
-                Assert.Equal(57, panel.Record["frames"].Count());
-
-                // The worker, still waiting for the 57th answer, ends with the cable's loss.
-                panel.Dispose();
+                // The window has closed the port that the worker waits on for the 57th answer.
+                // The worker ends before this test opens a file that could take the port's
+                // descriptor number, such as the panel's record.
                 w.RunUntilTheWorkerEnds();
+                Assert.Equal(57, panel.Record["frames"].Count());
                 Assert.Equal(new[] { "請確認硬體後確定" }, dialogs.Texts);
             }
         }

@@ -61,10 +61,10 @@ namespace TALBETO.Tests
         }
 
         /// <summary>
-        /// Lets the window run until its load worker has ended, once the cable is gone. Under
-        /// Mono, a worker blocked in ReadByte on a port that the window closed polls that
-        /// descriptor's number again only after a signal, such as a collection's; until then
-        /// it waits on whatever file has taken the number since.
+        /// Lets the window run until its load worker has ended, once the cable is gone or the
+        /// window has closed the port. Under Mono, a worker blocked in ReadByte on a port that
+        /// the window closed polls that descriptor's number again only after a signal, such as
+        /// a collection's; until then it waits on whatever file has taken the number since.
         /// </summary>
         public void RunUntilTheWorkerEnds()
         {
